@@ -1,0 +1,24 @@
+using System;
+
+namespace EstimatorCP01
+{
+	class MainClass
+	{
+		[STAThread]
+	    public static void Main (string[] args)
+	    {
+	        try
+	        {
+	            Gtk.Application.Init ();
+
+	            MainWindow win = new MainWindow(args);
+	            win.Show ();
+
+	            Gtk.Application.Run ();
+	        }
+			catch
+	        {
+	        }
+		}
+	}
+}
