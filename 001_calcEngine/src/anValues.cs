@@ -154,7 +154,7 @@ namespace calcEngine
 			    	ni1 = 0;
 
 			    if(nvr != 0)
-			    	ni8  = 1/nvr;
+			    	ni8  = 8/nvr;
 			    else
 			    	ni8 = 0;
 			    
