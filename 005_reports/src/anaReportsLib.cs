@@ -37,6 +37,8 @@ namespace reports
 				// Почистим working view и буфера
 				_report.Clear();
 				_buffer.Clear();
+				countRows = 0;
+				countAna = 0;
 				
 				do
 				{
