@@ -530,8 +530,8 @@ this.defReport=new _defineReport(store,treeview1);
 	/// </summary>
 	virtual protected void OnButton57Clicked (object sender, System.EventArgs e)
 	{
-		exportToXLS.xls x=new exportToXLS.xls();	
-		x.reports.run(store,"Project Estimator","Експорт на КСС");
+		exportToXLS.ExportContainer x=new exportToXLS.ExportContainer();	
+		x.reports.RunExport(store,"Project Estimator","Експорт на КСС");
 
 	}
 

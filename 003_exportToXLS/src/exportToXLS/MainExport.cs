@@ -73,6 +73,21 @@ namespace exportToXLS
 		}
 		
 		/// <summary>
+		/// The report export writes its own columns, so the table-template choice is left out.
+		/// </summary>
+		public MainExport (string _author, string _title)
+		{
+			this.Build ();
+			author = _author;
+			title = _title;
+			entry1.Text = author;
+			entry2.Text = title;
+			this.hseparator2.Hide ();
+			this.hbox3.Hide ();
+			this.hbox7.Hide ();
+		}
+		
+		/// <summary>
 		/// Returns the pattern string from column 2 of the selected row. Returns "" when nothing is
 		/// active. The cast requires column 2 to be of string type.
 		/// </summary>
@@ -95,8 +110,8 @@ namespace exportToXLS
 		{
 			this.author = entry1.Text;
 			this.title = entry2.Text;
-			// FileChooserButton.Filename can be null when no folder has been chosen, so path may
-			// be null.
+			// The chooser starts at the home folder, so path holds a folder even when the user
+			// chose none.
 			this.path = filechooserbutton1.Filename;
 			// Strips every ".xls" occurrence, not just a trailing one. For example, "a.xls.xls"
 			// becomes "a" and "b.xlsx" becomes "bx". The ".xls" label next to the entry shows that
@@ -207,6 +222,7 @@ namespace exportToXLS
 			this.filechooserbutton1 = new FileChooserButton (Mono.Unix.Catalog.GetString ("Select A File"), FileChooserAction.SelectFolder);
 			this.filechooserbutton1.WidthRequest = 240;
 			this.filechooserbutton1.Name = "filechooserbutton1";
+			this.filechooserbutton1.SetCurrentFolder (Environment.GetFolderPath (Environment.SpecialFolder.Personal));
 			this.hbox4.Add (this.filechooserbutton1);
 			Box.BoxChild child8 = (Box.BoxChild)this.hbox4 [this.filechooserbutton1];
 			child8.Position = 1;

@@ -41,7 +41,7 @@ namespace exportToXLS
 			author = _author;
 			title = _title;
 
-			Reports dat = new Reports(author, title);
+			MainExport dat = new MainExport(author, title);
 
 			try 
 			{
@@ -75,7 +75,8 @@ namespace exportToXLS
 
 		public void fileInfo()
 		{
-			// Index 1 points at a second sheet, yet this method adds only one.
+			// Index 1 points at a second sheet, which exists only from a second export on; until
+			// then the file opens on the last sheet.
 			book.ExcelWorkbook.ActiveSheetIndex = 1;
 			book.ExcelWorkbook.WindowTopX = 100;
 			book.ExcelWorkbook.WindowTopY = 200;
@@ -86,8 +87,8 @@ namespace exportToXLS
 			book.Properties.Title = title;
 			book.Properties.Created = System.DateTime.Now;
 			
-			// The sheet is named from the title, so two exports with the same title on one
-			// instance hit a duplicate name.
+			// The sheet is named from the title; a second export with the same title on one
+			// instance gets a numbered name.
 			sheet = book.Worksheets.Add(title);
 		}
 

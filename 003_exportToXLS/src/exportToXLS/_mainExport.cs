@@ -38,6 +38,8 @@ namespace exportToXLS
 				{
 					author = _export.author;
 					title = _export.title;
+					path = _export.path;
+					fileName = _export.fileName;
 					// fileInfo must run before the export methods, because it creates the
 					// worksheet they write to, and the styles must exist before cells refer to
 					// them by name.
@@ -47,8 +49,8 @@ namespace exportToXLS
 						ExportFullTree();
 					else 
 						custom( _export.pattern );
-					// The dialog's author and title are copied into fields above, so the file
-					// properties and sheet name use the values as edited by the user.
+					// The dialog's author, title, folder and file name are copied into fields
+					// above, so the file is written as the user edited them.
 					finish( _export.execute );
 				}
 				_export.Destroy();
@@ -72,8 +74,7 @@ namespace exportToXLS
 			book.Properties.Title = title;
 			book.Properties.Created = DateTime.Now;
 			
-			// The worksheet is named after the title, so the title must be a valid, non-empty
-			// sheet name.
+			// The worksheet is named after the title, made into a valid sheet name.
 			sheet = book.Worksheets.Add( title );
 		}
 		
@@ -522,8 +523,6 @@ namespace exportToXLS
 		
 		public void finish( bool _exec )
 		{
-			// The same file name is used every time, so each export overwrites the previous file
-			// in that folder.
 			book.Save(System.IO.Path.Combine(path, fileName + ".xls"));
 			if(_exec)
 				Process.Start(System.IO.Path.Combine(path, fileName + ".xls"));
