@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using Gtk;
 using Xunit;
 
@@ -34,6 +36,28 @@ namespace Tests
             TreeIter it = parent.HasValue ? store.AppendNode(parent.Value) : store.AppendNode();
             for (int i = 0; i < values.Length; i++) store.SetValue(it, i, values[i]);
             return it;
+        }
+
+        /// <summary>A field of the program's, private ones included.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>When a dialog of type T shows, lets fill set it up, then answers it.</summary>
+        public static void Answer<T>(ResponseType response, Action<T> fill = null) where T : Dialog
+        {
+            GLib.Timeout.Add(20, () =>
+            {
+                foreach (Window w in Window.ListToplevels())
+                    if (w is T dialog && dialog.Visible)
+                    {
+                        fill?.Invoke(dialog);
+                        dialog.Respond(response);
+                        return false;
+                    }
+                return true;
+            });
         }
 
         public static string Cell(TreeStore store, string path, int column)

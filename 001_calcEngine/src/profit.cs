@@ -66,6 +66,28 @@ namespace calcEngine
             getSub();  // избираме печалби за разлно ниво на детайлизация
         }
 
+        /// <summary>
+        /// Marks up final amounts that already include the quantity: the rates are chosen from
+        /// the model as getSub does, and f_sum applies them without rounding.
+        /// </summary>
+        public void update(string _model, string _trd, string _mtr, string _mhn, string _usl, string _trdD, string _mtrD, string _mhnD, string _uslD)
+        {
+            model = _model;
+            trd = _trd;
+            mtr = _mtr;
+            mhn = _mhn;
+            usl = _usl;
+            trdD = _trdD;
+            mtrD = _mtrD;
+            mhnD = _mhnD;
+            uslD = _uslD;
+
+            choise = model.Split('@')[0];
+            if (choise == "1" || choise == "2" || choise == "3")
+                sub = model.Split('@')[Convert.ToInt32(choise)];
+            f_sum();
+        }
+
         // ИЗБРАНА ПЕЧАЛБА
         private void getSub()
         {

@@ -104,7 +104,7 @@ public partial class MainWindow: Gtk.Window
 	public IOLibClass _io;
 	
 	/// <summary>
-	/// Profit definition passed to calc, profitLib and IOLib. Its parts are separated by '@' and
+	/// Profit definition passed to calc, profit and IOLib. Its parts are separated by '@' and
 	/// '|', and a loaded project replaces it.
 	/// </summary>
 	public string profitDefiniton = "1@10@10|10|10|10@10|10|10|10|10|10|10|10";
@@ -355,7 +355,7 @@ public partial class MainWindow: Gtk.Window
 	/// <summary>
 	/// Prices one position locally and leaves section rows untouched. Per-unit values from an
 	/// analysis widget go to columns 10-19, and the category amounts times the column 6 quantity go
-	/// to 22-30. Sums go to 21, 26 and 31, and profitLib fills 32-42. With auto true, the row's
+	/// to 22-30. Sums go to 21, 26 and 31, and profit fills 32-42. With auto true, the row's
 	/// saved analysis in column 43 is loaded first. In either case the widget's resulting source is
 	/// written back to column 43.
 	/// </summary>
@@ -483,10 +483,10 @@ public partial class MainWindow: Gtk.Window
 		CMKA = _NVR * KON_TOTAL;
 		store.SetValue(_it, 9, _v.formatString(CMKA.ToString(),2 )  );
 		
-		// profitLib applies profitDefiniton to the eight final amounts. Profits on direct
+		// profit applies profitDefiniton to the eight final amounts. Profits on direct
 		// categories fill 33-36, profits on additional categories fill 38-41, and prk, dop and sum
 		// fill 32, 37 and 42.
-		profitLib prf = new profitLib();
+		profit prf = new profit();
 		
 		prf.update(profitDefiniton,PTR_T.ToString(), PTR_MA.ToString(), PTR_MHN.ToString(), 
 				   PTR_USL.ToString(), PTR_DOP_T.ToString(), PTR_DOP_MA.ToString(), 
@@ -842,8 +842,8 @@ public partial class MainWindow: Gtk.Window
 			if ((ResponseType)list.Run () == ResponseType.Ok)
 			{
 			
-				defTable.reformat(list._sel);
-				defSel = list._sel;
+				defTable.reformat(list.selectedValue);
+				defSel = list.selectedValue;
 			
 				defPath = list._path;
 			}

@@ -1,0 +1,94 @@
+using System.IO;
+using System.Linq;
+using EstimatorCP01;
+using Gtk;
+using Xunit;
+
+namespace Tests
+{
+    public class MainWindowTests
+    {
+        const string Analysis = "A|b@r^n^u^2^1^10^^trd@10|10|10|10";
+
+        static MainWindow Start(params string[] args)
+        {
+            Gui.Init();
+            return new MainWindow(args);
+        }
+
+        static void Activate(MainWindow win, string action)
+        {
+            Gui.Field<Gtk.Action>(win, action).Activate();
+        }
+
+        [Fact]
+        public void StartsWithTheDefaultLayoutAndOpensAProjectFile()
+        {
+            MainWindow win = Start();
+            var titles = Gui.Field<TreeView>(win, "treeview3").Columns.Select(c => c.Title);
+            Assert.Equal(new[] { "Номер", "Шифър", "Наименование", "М-ка", "Количество", "Ед. цена", "Стойност" }, titles);
+            Gui.Row(win.store, null, "Изкоп", "3", Analysis);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".efo");
+            win._io.file.fileName = file;
+            Activate(win, "saveAction");
+            win.Destroy();
+
+            win = Start(file);
+            File.Delete(file);
+            Assert.Equal("Изкоп", Gui.Cell(win.store, "0", 4));
+            Assert.Equal("72.60", Gui.Cell(win.store, "0", 42));
+            Assert.Equal("Поз 01:", Gui.Cell(win.store, "0", 2));
+            Assert.EndsWith(file, win.Title);
+            win.Destroy();
+        }
+
+        [Fact]
+        public void SettingsDialogsReachTheWindowOnOk()
+        {
+            MainWindow win = Start();
+            Gui.Row(win.store, null, "Изкоп", "3", Analysis);
+
+            Gui.Answer<dNumeration>(ResponseType.Ok, d => Gui.Field<Entry>(d, "entry1").Text = "Т ^3%.");
+            Activate(win, "indexAction");
+            Assert.Equal("Т ^3%.", win.numberDefinition);
+            Gui.Answer<dNumeration>(ResponseType.Cancel, d => Gui.Field<Entry>(d, "entry1").Text = "X");
+            Activate(win, "indexAction");
+            Assert.Equal("Т ^3%.", win.numberDefinition);
+
+            Gui.Answer<dInfo>(ResponseType.Ok, d =>
+            {
+                Gui.Field<Entry>(d, "entry1").Text = "Къща";
+                Gui.Field<TextView>(d, "textview1").Buffer.Text = "ред 1\nред 2";
+                Gui.Field<Entry>(d, "entry5").Text = "Иван";
+            });
+            Activate(win, "Action35");
+            Assert.Equal(new[] { "Къща", "ред 1\nред 2", "Иван" }, new[] { win.projName, win.projDesc, win.projAuth });
+
+            Gui.Answer<dDopDef>(ResponseType.Ok, d =>
+            {
+                Gui.Field<Entry>(d, "entry1").Text = "5";
+                Gui.Field<Entry>(d, "entry2").Text = "-";
+            });
+            Activate(win, "jumpToAction2");
+            Assert.Equal("5|-|10|10", win.additionalDefiniton);
+            Assert.EndsWith("@5|10|10|10", Gui.Cell(win.store, "0", 43));
+            win.Destroy();
+        }
+
+        [Fact]
+        public void SummaryShowsTheTotalsOfTheTree()
+        {
+            MainWindow win = Start();
+            Gui.Row(win.store, null, "Изкоп", "3", Analysis);
+            string[] shown = null;
+            Gui.Answer<summary>(ResponseType.Close, d =>
+            {
+                var cells = Gui.Field<Label[,]>(d, "cells");
+                shown = new[] { cells[0, 0].Text, cells[0, 4].Text, cells[1, 0].Text, cells[2, 4].Text, Gui.Field<Label>(d, "label1").Text };
+            });
+            Activate(win, "Action19");
+            Assert.Equal(new[] { "60.00", "60.00", "6.00", "66.00", "72.60" }, shown);
+            win.Destroy();
+        }
+    }
+}
