@@ -51,6 +51,8 @@ namespace Tests
             Gui.Answer<dNumeration>(ResponseType.Ok, d => Gui.Field<Entry>(d, "entry1").Text = "Т ^3%.");
             Activate(win, "indexAction");
             Assert.Equal("Т ^3%.", win.numberDefinition);
+            Assert.Equal("Т 001.", Gui.Cell(win.store, "0", 2));
+            Assert.True(win._io.file.IsEdit);
             Gui.Answer<dNumeration>(ResponseType.Cancel, d => Gui.Field<Entry>(d, "entry1").Text = "X");
             Activate(win, "indexAction");
             Assert.Equal("Т ^3%.", win.numberDefinition);
@@ -61,17 +63,26 @@ namespace Tests
                 Gui.Field<TextView>(d, "textview1").Buffer.Text = "ред 1\nред 2";
                 Gui.Field<Entry>(d, "entry5").Text = "Иван";
             });
+            win._io.file.editStatus(false);
             Activate(win, "Action35");
             Assert.Equal(new[] { "Къща", "ред 1\nред 2", "Иван" }, new[] { win.projName, win.projDesc, win.projAuth });
+            Assert.True(win._io.file.IsEdit);
 
             Gui.Answer<dDopDef>(ResponseType.Ok, d =>
             {
                 Gui.Field<Entry>(d, "entry1").Text = "5";
                 Gui.Field<Entry>(d, "entry2").Text = "-";
             });
+            win._io.file.editStatus(false);
             Activate(win, "jumpToAction2");
             Assert.Equal("5|-|10|10", win.additionalDefiniton);
             Assert.EndsWith("@5|10|10|10", Gui.Cell(win.store, "0", 43));
+            Assert.True(win._io.file.IsEdit);
+
+            win._io.file.editStatus(false);
+            Gui.Answer<dReplace>(ResponseType.Cancel);
+            Activate(win, "findAndReplaceAction");
+            Assert.True(win._io.file.IsEdit);
             win.Destroy();
         }
 
@@ -84,10 +95,65 @@ namespace Tests
             Gui.Answer<summary>(ResponseType.Close, d =>
             {
                 var cells = Gui.Field<Label[,]>(d, "cells");
-                shown = new[] { cells[0, 0].Text, cells[0, 4].Text, cells[1, 0].Text, cells[2, 4].Text, Gui.Field<Label>(d, "label1").Text };
+                shown = new[] { cells[0, 0].Text, cells[0, 4].Text, cells[1, 0].Text, cells[2, 4].Text, Gui.Field<Label>(d, "label1").Text, Gui.Field<Label>(d, "label2").Text };
             });
             Activate(win, "Action19");
-            Assert.Equal(new[] { "60.00", "60.00", "6.00", "66.00", "72.60" }, shown);
+            Assert.Equal(new[] { "60.00", "60.00", "6.00", "66.00", "72.60", "10" }, shown);
+            win.Destroy();
+        }
+    
+        [Fact]
+        public void MenuItemsAndBarButtonsReachTheirJobs()
+        {
+            MainWindow win = Start();
+            Gui.Row(win.store, null, "Изкоп", "3", Analysis);
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), title = null;
+            Directory.CreateDirectory(dir);
+            Gui.Answer<exportToXLS.MainExport>(ResponseType.Ok, d => d.Response += (o, a) => { title = d.title; d.path = dir; d.fileName = "kss"; });
+            Activate(win, "convertAction3");
+            Assert.Equal("КСС", title);
+            Assert.True(File.Exists(Path.Combine(dir, "kss.xls")));
+            Directory.Delete(dir, true);
+
+            Clipboard clip = Clipboard.Get(Gdk.Atom.Intern("CLIPBOARD", false));
+            clip.Text = "";
+            Activate(win, "Action43");
+            Assert.Contains("Изкоп", clip.WaitForText());
+            clip.Text = "";
+            Gui.Field<TreeView>(win, "treeview3").Selection.SelectPath(new TreePath("0"));
+            Activate(win, "Action44");
+            Assert.Contains("Изкоп", clip.WaitForText());
+
+            Widget pane = Gui.Field<VPaned>(win, "vpaned1").Child2;
+            Activate(win, "Action10");
+            Assert.True(pane.Visible);
+            Activate(win, "Action10");
+            Assert.False(pane.Visible);
+
+            Gui.Field<ToggleAction>(win, "convertAction5").Active = true;
+            Assert.True(Gui.Field<HBox>(win, "hbox7").Visible);
+            Gui.Field<Button>(win, "button29").Click();
+            Assert.False(Gui.Field<HBox>(win, "hbox7").Visible);
+            win.Destroy();
+        }
+
+        [Fact]
+        public void AddingBesideATopLevelPositionAndApplyingToASection()
+        {
+            MainWindow win = Start();
+            Gui.Row(win.store, null, "Изкоп", "3", Analysis);
+            TreeSelection selection = Gui.Field<TreeView>(win, "treeview3").Selection;
+            selection.SelectPath(new TreePath("0"));
+            Activate(win, "addAction");
+            selection.SelectPath(new TreePath("0"));
+            Activate(win, "addAction2");
+            Assert.Equal(3, win.store.IterNChildren());
+            Assert.Equal("раздел", Gui.Cell(win.store, "2", 43));
+
+            selection.SelectPath(new TreePath("2"));
+            Activate(win, "applyAction");
+            Gui.Field<Button>(win, "button501").Click();
+            Assert.Equal("раздел", Gui.Cell(win.store, "2", 43));
             win.Destroy();
         }
     }

@@ -795,6 +795,8 @@ public partial class MainWindow
 		Action20.Activated += new System.EventHandler (OnAction20Activated);
 		indexAction1.Toggled += new System.EventHandler (OnDefsToggled);
 		convertAction4.Activated += new System.EventHandler (OnConvertActionActivated);
+		convertAction3.Activated += new System.EventHandler (OnConvertActionActivated);
+		Action10.Activated += new System.EventHandler (OnAction10Activated);
 		Action21.Toggled += new System.EventHandler (OnAction21Toggled);
 		findAndReplaceAction.Activated += new System.EventHandler (OnFindAndReplaceActionActivated);
 		// indexAction opens the numbering dialog, jumpToAction2 opens the additional-cost dialog,
@@ -816,6 +818,8 @@ public partial class MainWindow
 		// The export menu items reuse the export bar's handlers.
 		Action45.Activated += new System.EventHandler (OnButton28Clicked);
 		Action46.Activated += new System.EventHandler (OnButton30Clicked);
+		Action43.Activated += new System.EventHandler (OnButton27Clicked);
+		Action44.Activated += new System.EventHandler (OnButton26Clicked);
 		Action47.Activated += new System.EventHandler (OnAction47Activated);
 		helpAction1.Activated += new System.EventHandler (OnHelpActionActivated);
 		Action48.Activated += new System.EventHandler (OnAction48Activated);
@@ -840,7 +844,7 @@ public partial class MainWindow
 		button24.Clicked += new System.EventHandler (OnButton24Clicked);
 		// button25 opens the same summary as Action19.
 		button25.Clicked += new System.EventHandler (OnAction19Activated);
-		button29.Clicked += new System.EventHandler (OnButton21Clicked);
+		button29.Clicked += new System.EventHandler (OnButton29Clicked);
 		button28.Clicked += new System.EventHandler (OnButton28Clicked);
 		button30.Clicked += new System.EventHandler (OnButton30Clicked);
 		button27.Clicked += new System.EventHandler (OnButton27Clicked);

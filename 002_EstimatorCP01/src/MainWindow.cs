@@ -167,6 +167,8 @@ public partial class MainWindow: Gtk.Window
 	public MainWindow (string[] args): base (Gtk.WindowType.Toplevel)
 	{
 		Build ();
+		// F10 shows and hides the analysis pane (Action10), so GTK must not take it for the menu bar.
+		Gtk.Settings.Default.SetStringProperty("gtk-menu-bar-accel", "", "");
 		calc = new calcEngine.calcRoot(store, treeview3, statusbar1);
 		
 		// _io receives the current defaults. After any open, the values it loaded are read back
@@ -776,6 +778,11 @@ public partial class MainWindow: Gtk.Window
 		showAna(false);
 	}
 	
+	protected void OnAction10Activated (object sender, System.EventArgs e)
+	{
+		showAna(!vpaned1.Child2.Visible);
+	}
+	
 	/// <summary>
 	/// Refreshes the analysis editor so its source reflects current edits, and writes it to column
 	/// 43 of the selected row. The row is then recalculated and shortUpdate continues from it. With
@@ -787,7 +794,8 @@ public partial class MainWindow: Gtk.Window
 		
 		anawidget2.refresh();
 		
-		if(treeview3.Selection.GetSelected(out iter)){
+		// Sections have no analysis of their own and keep their "раздел" marker.
+		if(treeview3.Selection.GetSelected(out iter) && (string)store.GetValue(iter, 43) != "раздел"){
 			
 			store.SetValue(iter, 43, anawidget2.getSource());
 			calc.updateRow(iter, profitDefiniton, false);
@@ -1208,11 +1216,11 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 		
 		string MARGE = "";
 		
-		// The margin text comes from the '|'-separated field whose index is given by the first
+		// The margin text comes from the '@'-separated field whose index is given by the first
 		// field when that is "1", "2" or "3". Otherwise it stays empty.
-		if(profitDefiniton.Split('|')[0] == "1") MARGE = profitDefiniton.Split('|')[1]; 
-		if(profitDefiniton.Split('|')[0] == "2") MARGE = profitDefiniton.Split('|')[2];
-		if(profitDefiniton.Split('|')[0] == "3") MARGE = profitDefiniton.Split('|')[3];
+		if(profitDefiniton.Split('@')[0] == "1") MARGE = profitDefiniton.Split('@')[1]; 
+		if(profitDefiniton.Split('@')[0] == "2") MARGE = profitDefiniton.Split('@')[2];
+		if(profitDefiniton.Split('@')[0] == "3") MARGE = profitDefiniton.Split('@')[3];
 		
 		TreeIter iter;
 		store.GetIterFirst(out iter);
@@ -1319,16 +1327,24 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 		list.Run();
 		list.Destroy();
 		calc.fullUpdate(profitDefiniton);
+		_io.file.editStatus(true);
 	}
 	
+	/// <summary>
+	/// Exports the main table to an .xls file, with all columns or by a table layout. The title
+	/// names the sheet, so empty project fields give way to the program's name and "КСС".
+	/// </summary>
 	protected virtual void OnConvertActionActivated (object sender, System.EventArgs e)
 	{
+		exportToXLS.ExportContainer export = new exportToXLS.ExportContainer();
+		export.mainExport.Run(store, defStore, projAuth != "" ? projAuth : new info().programName,
+			projName != "" ? projName : "КСС", defPath);
 	}
 	
 	protected virtual void OnAction23Activated (object sender, System.EventArgs e)
 	{
 		// The numbering model is taken whatever the dialog returned, and the tree is then
-		// recalculated.
+		// recalculated, renumbered and marked edited.
 		dNumeration list = new dNumeration(numberDefinition);
 		list.Run();
 		
@@ -1336,6 +1352,8 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 		
 		list.Destroy();
 		calc.fullUpdate(profitDefiniton);
+		_edit.pathRefresh(numberDefinition);
+		_io.file.editStatus(true);
 	}
 
 	/// <summary>
@@ -1374,6 +1392,7 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 				projDesc = list.projDesc;
 				projVaz = list.projVaz;
 				projAuth = list.projAuth;
+				_io.file.editStatus(true);
 			}
 			list.Destroy();
 		} catch{
@@ -1397,6 +1416,7 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 				
 				
 				additionalDefiniton = list.dop;
+				_io.file.editStatus(true);
 			}
 			list.Destroy();
 		} catch{
@@ -1422,7 +1442,7 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 	{
 		TreeIter iter;
 		
-		if(treeview3.Selection.GetSelected(out iter)){
+		if(treeview3.Selection.GetSelected(out iter) && (string)store.GetValue(iter, 43) != "раздел"){
 			
 			store.SetValue(iter, 43, anawidget2.getSource());
 			calc.updateRow(iter, profitDefiniton, false);
@@ -1569,6 +1589,12 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 		// Flips the export bar on each toggle of convertAction5.
 		hbox7.Visible = !hbox7.Visible;
 		treeview3.QueueDraw();
+	}
+
+	protected void OnButton29Clicked (object sender, System.EventArgs e)
+	{
+		// Clearing the action flips the export bar off, as button141 closes the reports bar.
+		convertAction5.Active = false;
 	}
 
 	protected void OnButton26Clicked (object sender, System.EventArgs e)

@@ -21,20 +21,16 @@ namespace tableEdit
         }
         public void addRow(String _dopalnitelni)
         {
-            TreeIter iter;
             TreeIter parent;
             // Column 43 holds the analysis as basis@resources@extra. Part 0 is
             // "основание|допълнителна информация" and part 2 is the caller's '|' list. With a row
             // marked "раздел", the same column marks a section.
             String _an = "основание|допълнителна информация@@" + _dopalnitelni;
-            if (tree.Selection.GetSelected(out iter))
+            // New items go under the selected section. If an item is selected, they go under
+            // its parent, becoming its sibling; a top-level item has none, so they go in at the
+            // top level.
+            if (tree.Selection.GetSelected(out parent) && ((String)store.GetValue(parent, 43) == "раздел" || store.IterParent(out parent, parent)))
             {
-                parent = iter;
-                // New items go under the selected section. If an item is selected, they go under
-                // its parent, becoming its sibling. For a top-level item IterParent fails and
-                // parent is left invalid.
-                if ((String)store.GetValue(iter, 43) != "раздел")
-                    store.IterParent(out parent, iter);
                 store.AppendValues(parent,
                     "", "", "#", "", "[име на позицията]", "[м-ка]", _v.formatString("1", 2),
                     "", "", "", "", "", "",
@@ -62,13 +58,9 @@ namespace tableEdit
         }
         public void addRow(String _name, String _mka, String _kvo, String _analiz)
         {
-            TreeIter iter;
             TreeIter parent;
-            if (tree.Selection.GetSelected(out iter))
+            if (tree.Selection.GetSelected(out parent) && ((String)store.GetValue(parent, 43) == "раздел" || store.IterParent(out parent, parent)))
             {
-                parent = iter;
-                if ((String)store.GetValue(iter, 43) != "раздел")
-                    store.IterParent(out parent, iter);
                 store.AppendValues(parent,
                     "", "", "#", "", _name, _mka, _v.formatString(_kvo, 2),
                     "", "", "", "", "", "",
@@ -97,34 +89,18 @@ namespace tableEdit
         public void addClone()
         {
 
-            TreeIter iter, parent;
-            if (tree.Selection.GetSelected(out iter))
+            TreeIter parent;
+            // A new branch goes under the selected section, or beside the selected position; a
+            // top-level position has no parent, so the branch goes in at the top level.
+            if (tree.Selection.GetSelected(out parent) && ((String)store.GetValue(parent, 43) == "раздел" || store.IterParent(out parent, parent)))
             {
-                parent = iter;
-                if ((String)store.GetValue(iter, 43) == "раздел")
-                {
-                    //Ако се добавя клон и iter трябва да е раздел 43 трябва да е раздел
-                    store.AppendValues(iter,
-                        "", "", "#", "", "[име на клон]", "", "",
+                store.AppendValues(parent,
+                    "", "", "#", "", "[име на клон]", "", "",
                     "", "", "", "", "", "", "", "", "", "", "", "", "", "", "",
                     "", "", "", "", "", "", "", "", "", "", "",
                     "", "", "", "", "", "", "", "", "", "",
                     "раздел",
                     "", "", "", "");
-                }
-                // Adding to a top-level item is not allowed here, hence the depth check. A
-                // top-level path has depth 1, so the check only excludes depth 0.
-                if ((String)store.GetValue(iter, 43) != "раздел" && store.GetPath(iter).Depth > 0)
-                { //Ако е позиция значи е в раздел =>parent
-                    store.IterParent(out parent, iter);
-                    store.AppendValues(parent,
-                    "", "", "#", "", "[име на клон]", "", "",
-                        "", "", "", "", "", "", "", "", "", "", "", "", "", "", "",
-                        "", "", "", "", "", "", "", "", "", "", "",
-                        "", "", "", "", "", "", "", "", "", "",
-                        "раздел",
-                        "", "", "", "");
-                }
             }
             else
             {
