@@ -156,5 +156,82 @@ namespace Tests
             Assert.Equal("раздел", Gui.Cell(win.store, "2", 43));
             win.Destroy();
         }
+    
+        static string Tree(TreeStore store)
+        {
+            string result = "";
+            store.Foreach((model, path, it) =>
+            {
+                result += path + "=" + model.GetValue(it, 4) + "/" + model.GetValue(it, 5) + "/" + model.GetValue(it, 6) + "/" + model.GetValue(it, 43) + " ";
+                return false;
+            });
+            return result;
+        }
+
+        static MainWindow Reopen(MainWindow win, string file)
+        {
+            win._io.file.save(win.profitDefiniton, win.numberDefinition, win.projName, win.projType, win.projRZP, win.projDesc, win.projVaz, win.projAuth, win.additionalDefiniton);
+            win.Destroy();
+            return Start(file);
+        }
+
+        [Fact]
+        public void SaveAndOpenKeepTheTreeTheOrderAndTheDescription()
+        {
+            MainWindow win = Start();
+            TreeIter a = Gui.Row(win.store, null, "A", "", "раздел");
+            Gui.Row(win.store, a, "A1", "2.00", Analysis);
+            Gui.Row(win.store, a, "A2", "3.00", Analysis.Replace("trd", "mtr"));
+            TreeIter b = Gui.Row(win.store, null, "B", "", "раздел");
+            Gui.Row(win.store, Gui.Row(win.store, b, "B1", "", "раздел"), "B11", "4.00", Analysis);
+            win.projDesc = "ред 1\nред 2";
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".efo");
+            win._io.file.fileName = file;
+            Activate(win, "saveAction");
+            string tree = Tree(win.store);
+            Assert.Contains("1:0:0=B11/", tree);
+
+            win = Reopen(win, file);
+            Assert.Equal(tree, Tree(win.store));
+            Assert.Equal("ред 1\nред 2", win.projDesc);
+
+            // A drag moves B before A; what is saved follows the tree as shown.
+            win.store.IterNthChild(out a, 0);
+            win.store.IterNthChild(out b, 1);
+            win.store.Swap(a, b);
+            typeof(MainWindow).GetMethod("OnTreeview3DragEnd", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(win, new object[] { null, null });
+            tree = Tree(win.store);
+            Assert.StartsWith("0=B/", tree);
+            win = Reopen(win, file);
+            File.Delete(file);
+            Assert.Equal(tree, Tree(win.store));
+            Assert.Equal("ред 1\nред 2", win.projDesc);
+            win.Destroy();
+        }
+
+        [Fact]
+        public void CancelKeepsTheProjectAndTheLayouts()
+        {
+            MainWindow win = Start();
+            win.projName = "Текущ";
+            win._io.file.projName = "Предишен";
+            Gui.Answer<FileChooserDialog>(ResponseType.Cancel);
+            Activate(win, "openAction");
+            Assert.Equal("Текущ", win.projName);
+
+            TreeView view = Gui.Field<TreeView>(win, "treeview3");
+            Gui.Answer<tableDef.defTables>(ResponseType.Cancel);
+            Gui.Field<Button>(win, "button137").Click();
+            Assert.Equal(7, view.Columns.Length);
+
+            string layout = win.defSel;
+            Gui.Answer<tableDef.Tables>(ResponseType.Cancel, d => Gui.Field<Entry>(d, "entry1").Text = "");
+            Activate(win, "Action9");
+            Gui.Answer<tableDef.Tables>(ResponseType.Ok, d => Gui.Field<Entry>(d, "entry1").Text = "7:7");
+            Activate(win, "Action9");
+            Assert.Equal(layout, win.defSel);
+            Assert.Equal(7, view.Columns.Length);
+            win.Destroy();
+        }
     }
 }

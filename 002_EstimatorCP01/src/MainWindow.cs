@@ -1278,8 +1278,9 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 	protected virtual void OnButton137Clicked (object sender, System.EventArgs e)
 	{
 		// The table editor returns the new selection for the current path, and the columns are
-		// reformatted with it.
-		defSel = defTable.editCurrentTable(defPath, defStore);
+		// reformatted with it. Cancel returns "" and keeps the layout as it was.
+		string sel = defTable.editCurrentTable(defPath, defStore);
+		if(sel != "") defSel = sel;
 		defTable.reformat(defSel);
 	}
 	
@@ -1426,12 +1427,14 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 	
 	/// <summary>
 	/// Rows can be reordered by dragging, so a drop can move a row between sections. A full
-	/// recalculation follows every drag.
+	/// recalculation and renumbering follow every drag, so the saved paths follow the tree.
 	/// </summary>
 	[GLib.ConnectBefore]
 	protected virtual void OnTreeview3DragEnd (object o, Gtk.DragEndArgs args)
 	{
 		calc.fullUpdate(profitDefiniton);
+		_edit.pathRefresh(numberDefinition);
+		_io.file.editStatus(true);
 	}
 	
 	/// <summary>

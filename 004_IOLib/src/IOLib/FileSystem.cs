@@ -371,8 +371,7 @@ namespace IOLib
 				projRZP = _parts[_start + 3];
 				// Description lines lie between its own markers: _start + 5 skips the three fields
 				// and the description marker, _end - 3 stops before the closing one.
-				for (int i = _start + 5; i < _end - 3; i++)
-					projDesc += _parts[i] + "\n";
+				projDesc = String.Join("\n", _parts, _start + 5, _end - _start - 8);
 				projVaz = _parts[_end - 2];
 				projAuth = _parts[_end - 1];
 				
@@ -421,6 +420,10 @@ namespace IOLib
 		/// </summary>
 		public void open(string _prof, string _numb, string _projName, string _projType, string _prpkRZP, string _projDesc, string _projVaz, string _projAuth, string _projDop)
 		{
+			// Until a file is opened the fields hold the current project, so a caller that reads
+			// them back after Cancel keeps what it had.
+			projProfit = _prof; projNumb = _numb; projName = _projName; projType = _projType; projRZP = _prpkRZP;
+			projDesc = _projDesc; projVaz = _projVaz; projAuth = _projAuth; projDop = _projDop;
 			var f = new FileChooserDialog("Отваряне на файл", win
 			                              , FileChooserAction.Open, "Отмяна", ResponseType.Cancel, "Отвори", ResponseType.Accept);
 			var FilterProject = new FileFilter();
@@ -511,9 +514,11 @@ namespace IOLib
 					else
 					{
 						TreeIter tid;
-						// The full row path is used as the parent lookup, not its parent path as
-						// in DefTables.
-						store.GetIter(out tid, new TreePath(_bid[4]));
+						// The parent path is the row's own path with its last index removed, as in
+						// DefTables.
+						TreePath tp = new TreePath(_bid[4]);
+						tp.Up();
+						store.GetIter(out tid, tp);
 						store.AppendValues(tid, "", "", "", "", _bid[0], _bid[1], _bid[2], "", "", "", "", "", "", "", "", "", "",
 						                   "", "", "", "", "", "", "", "", "", "",
 						                   "", "", "", "", "", "", "", "", "", "",

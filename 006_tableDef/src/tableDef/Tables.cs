@@ -310,10 +310,11 @@ namespace tableDef
 		protected virtual void OnResponse (object o, Gtk.ResponseArgs args)
 		{
 			// взимаме path на избраната таблица
-			_path = entry1.Text;
 			TreeIter iter;
-			// The path comes from free text in entry1. If it names no row, GetIter fails and the
-			// values read after it come from an invalid iter.
+			// The path comes from free text in entry1. Cancel, or a path that names no row, keeps
+			// the table chosen before.
+			if (args.ResponseId == ResponseType.Ok && store.GetIter(out iter, new Gtk.TreePath(entry1.Text)))
+				_path = entry1.Text;
 			store.GetIter(out iter, new Gtk.TreePath(_path));
 			this.selectedValue = (string)store.GetValue(iter,2);
 			// Round-tripping through GetPath rewrites the path in the tree's own "0:1:2" form,
