@@ -75,9 +75,11 @@ namespace Tests
             });
             win._io.file.editStatus(false);
             Activate(win, "jumpToAction2");
-            Assert.Equal("5|-|10|10", win.additionalDefiniton);
+            Assert.Equal("5|10|10|10", win.additionalDefiniton);
             Assert.EndsWith("@5|10|10|10", Gui.Cell(win.store, "0", 43));
             Assert.True(win._io.file.IsEdit);
+            Activate(win, "addAction");
+            Assert.EndsWith("@@5|10|10|10", Gui.Cell(win.store, "1", 43));
 
             win._io.file.editStatus(false);
             Gui.Answer<dReplace>(ResponseType.Cancel);
@@ -231,6 +233,74 @@ namespace Tests
             Activate(win, "Action9");
             Assert.Equal(layout, win.defSel);
             Assert.Equal(7, view.Columns.Length);
+
+            // Deleting the layout in use leaves the window with the columns it shows.
+            Gui.Answer<tableDef.Tables>(ResponseType.Ok, d =>
+            {
+                Gui.Field<TreeView>(d, "treeview1").Selection.SelectPath(new TreePath("0:0"));
+                Gui.Field<Button>(d, "button67").Click();
+            });
+            Activate(win, "Action9");
+            Assert.Equal(7, view.Columns.Length);
+            win.Destroy();
+        }
+
+        [Fact]
+        public void QuitSavesAsClosingTheWindowDoes()
+        {
+            string cfg = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "table.cfg"), layouts = File.ReadAllText(cfg);
+            MainWindow win = Start();
+            File.WriteAllText(cfg, "");
+            Gui.Row(win.store, null, "Изкоп", "3", Analysis);
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".efo");
+            win._io.file.fileName = file;
+            win._io.file.editStatus(true);
+            Activate(win, "quitAction");
+            string saved = File.ReadAllText(cfg);
+            File.WriteAllText(cfg, layouts);
+            Assert.StartsWith(Gui.Field<string>(win, "defPath") + "|" + win.defSel, saved);
+            Assert.Contains("Изкоп", File.ReadAllText(file));
+            File.Delete(file);
+            win.Destroy();
+        }
+
+        [Fact]
+        public void SectionsStayReadableInColourMode()
+        {
+            MainWindow win = Start();
+            TreeIter section = Gui.Row(win.store, null, "Раздел", "", "раздел");
+            Gui.Row(win.store, section, "Изкоп", "3", Analysis);
+            string[] colours = new string[2];
+            for (int i = 0; i < 2; i++)
+            {
+                Activate(win, "Action21");
+                TreeViewColumn column = Gui.Field<TreeView>(win, "treeview3").Columns[0];
+                column.CellSetCellData(win.store, section, false, false);
+                colours[i] = ((CellRendererText)column.Cells[0]).CellBackgroundGdk.ToString();
+            }
+            Assert.Equal(new[] { new Gdk.Color(0x11, 0x11, 0x11).ToString(), new Gdk.Color(0xD1, 0xD1, 0xD1).ToString() }, colours);
+            win.Destroy();
+        }
+
+        [Fact]
+        public void ReplacingFromAReportUpdatesTheTableAndMarksTheProject()
+        {
+            MainWindow win = Start();
+            Gui.Row(win.store, null, "Изкоп", "3", Analysis.Replace("trd", "mtr"));
+            win._io.file.editStatus(false);
+            Gui.Answer<reports.dReports>(ResponseType.Close);
+            Activate(win, "Action13");
+            Assert.False(win._io.file.IsEdit);
+
+            Gui.Answer<reports.dReports>(ResponseType.Close, d =>
+            {
+                Gui.Field<TreeView>(d, "treeview1").Selection.SelectPath(new TreePath("0"));
+                Gui.Answer<reports.resReplace>(ResponseType.Ok, r => Gui.Field<Entry>(r, "entry4").Text = "20");
+                Gui.Field<Button>(d, "button11").Click();
+            });
+            Gui.Field<Button>(win, "button22").Click();
+            Assert.Equal("145.20", Gui.Cell(win.store, "0", 42));
+            Assert.True(win._io.file.IsEdit);
             win.Destroy();
         }
     }

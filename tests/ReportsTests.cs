@@ -77,6 +77,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AnAnalysisWithASingleLineOfTheTypeIsCounted()
+        {
+            TreeStore store = Estimate();
+            TreeIter section;
+            store.GetIterFirst(out section);
+            Position(store, section, "1", "A3", new[] { "m3^Цимент^кг^1^1^5^^mtr" });
+            var ana = new anaReportsLib(store, ReportStore());
+            Assert.True(ana.collectReportTable("mtr", false, null));
+            Assert.Equal(new[] { 4, 3 }, new[] { ana.countRows, ana.countAna });
+        }
+
+        [Fact]
         public void ReplaceRewritesTheResourceInEveryAnalysis()
         {
             TreeStore store = Estimate();

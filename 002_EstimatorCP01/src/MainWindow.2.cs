@@ -751,8 +751,7 @@ public partial class MainWindow
 		DefaultHeight = 661;
 		Show ();
 
-		// Closing through the window manager goes to OnDeleteEvent, which saves, unlike
-		// quitAction.
+		// Closing through the window manager and quitAction both go to OnDeleteEvent, which saves.
 		DeleteEvent += new Gtk.DeleteEventHandler (OnDeleteEvent);
 		quitAction.Activated += new System.EventHandler (OnQuitActionActivated);
 		newAction.Activated += new System.EventHandler (OnNewActionActivated);

@@ -847,7 +847,8 @@ public partial class MainWindow: Gtk.Window
 	{
 			Tables list = new Tables(defStore, defPath);
 		try{
-			if ((ResponseType)list.Run () == ResponseType.Ok)
+			// With no table chosen, as after deleting the one in use, the shown columns stay.
+			if ((ResponseType)list.Run () == ResponseType.Ok && list.selectedValue != "")
 			{
 			
 				defTable.reformat(list.selectedValue);
@@ -1137,11 +1138,11 @@ public partial class MainWindow: Gtk.Window
 	}
 	
 	/// <summary>
-	/// Quits directly, without the layout and edited-project saves that OnDeleteEvent does.
+	/// Quits as closing the window does, with the layout and edited-project saves of OnDeleteEvent.
 	/// </summary>
 	protected virtual void OnQuitActionActivated (object sender, System.EventArgs e)
 	{
-		Gtk.Application.Quit ();
+		OnDeleteEvent (sender, new DeleteEventArgs ());
 	}
 		
 	protected virtual void OnDefsToggled (object sender, System.EventArgs e)
@@ -1153,6 +1154,18 @@ public partial class MainWindow: Gtk.Window
 	}
 		
 	/// <summary>
+	/// After a report in which a resource was replaced, recalculates and marks the project edited,
+	/// as after dReplace.
+	/// </summary>
+	void reportDone (reports.r rep)
+	{
+		if (!rep.replaced)
+			return;
+		calc.fullUpdate(profitDefiniton);
+		_io.file.editStatus(true);
+	}
+
+	/// <summary>
 	/// Menu reports recalculate and renumber first, then build reports.r over the whole store with
 	/// a category key. The report object is not kept.
 	/// </summary>
@@ -1162,6 +1175,7 @@ public partial class MainWindow: Gtk.Window
 		_edit.pathRefresh(numberDefinition);
 
 		reports.r rep = new reports.r(store, "trd");
+		reportDone(rep);
 	}
 	
 	protected virtual void OnAction13Activated (object sender, System.EventArgs e)
@@ -1170,6 +1184,7 @@ public partial class MainWindow: Gtk.Window
 		_edit.pathRefresh(numberDefinition);
 
 		reports.r rep = new reports.r(store, "mtr");
+		reportDone(rep);
 	}
 
 	protected virtual void OnAction15Activated (object sender, System.EventArgs e)
@@ -1178,6 +1193,7 @@ public partial class MainWindow: Gtk.Window
 		_edit.pathRefresh(numberDefinition);
 
 		reports.r rep = new reports.r(store, "mhn");
+		reportDone(rep);
 	}
 
 	protected virtual void OnAction16Activated (object sender, System.EventArgs e)
@@ -1186,6 +1202,7 @@ public partial class MainWindow: Gtk.Window
 		_edit.pathRefresh(numberDefinition);
 
 		reports.r rep = new reports.r(store, "usl");
+		reportDone(rep);
 	}
 
 /// <summary>
@@ -1291,7 +1308,8 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 	protected virtual void OnCombobox1Changed (object sender, System.EventArgs e)
 	{
 		TreeIter iter;
-		combobox1.GetActiveIter (out iter);
+		if(!combobox1.GetActiveIter (out iter))
+			return;
 		
 		if(defStore.GetPath(iter).ToString().Contains(":"))
 		{
@@ -1585,6 +1603,7 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 		// The bar's report buttons build reports without recalculating first, unlike the menu
 		// versions.
 		reports.r rep = new reports.r(store, "trd");
+		reportDone(rep);
 	}
 
 	protected void OnConvertAction5Toggled (object sender, System.EventArgs e)
@@ -1633,16 +1652,19 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 	protected void OnButton22Clicked (object sender, System.EventArgs e)
 	{
 		reports.r rep = new reports.r(store, "mtr");
+		reportDone(rep);
 	}
 
 	protected void OnButton23Clicked (object sender, System.EventArgs e)
 	{
 		reports.r rep = new reports.r(store, "mhn");
+		reportDone(rep);
 	}
 
 	protected void OnButton24Clicked (object sender, System.EventArgs e)
 	{
 		reports.r rep = new reports.r(store, "usl");
+		reportDone(rep);
 	}
 	
 	protected void OnHelpActionActivated (object sender, System.EventArgs e)

@@ -128,13 +128,13 @@ namespace reports
 					{
 						string[] _toSplit = _tStr.Split('@');
 						_splitAna = _toSplit[1].Split('$');
-											if(_tStr.Contains(type))
-						{
-							countAna++;
-						}
 					}
 					else
 						_splitAna = new string[] {_tStr.Split('@')[1]};
+					if(_tStr.Contains(type))
+					{
+						countAna++;
+					}
 					
 					for(int i=0; i<_splitAna.Length;i++)
 					{

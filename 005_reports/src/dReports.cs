@@ -67,6 +67,8 @@ namespace reports
         private Gtk.ToggleButton togglebutton4;
         private Gtk.Button buttonCancel;
         public string _type = "";
+        // Set once a resource has been replaced in the main store through this report.
+        public bool replaced;
         public ValidationLib.myLib _lib = new ValidationLib.myLib();
         
 		/// <summary>
@@ -342,7 +344,7 @@ namespace reports
                         // replace changes the underlying data. The report is then collected again,
                         // in the current mode, and recalculated, so the table and totals show the
                         // new values.
-                        _ana.replace(key,resR.ret_shi,resR.ret_nme,resR.ret_mka,resR.ret_edc);
+                        replaced |= _ana.replace(key,resR.ret_shi,resR.ret_nme,resR.ret_mka,resR.ret_edc);
                         _ana.collectReportTable(_type,togglebutton6.Active,progressbar1);
                         _ana.calculate(_type);
 

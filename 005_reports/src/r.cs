@@ -9,6 +9,11 @@ namespace reports
 	public class r
 	{
 		/// <summary>
+		/// True when a resource was replaced in the estimate from the report.
+		/// </summary>
+		public bool replaced;
+
+		/// <summary>
 		/// The report store has the sixteen string columns that anaReportsLib writes and
 		/// defTableReports shows: id, ind, code, name, unit, overhead %, quantity, unit price with
 		/// overhead, total, unit price with profit, total with profit, unit price, direct total,
@@ -21,6 +26,7 @@ namespace reports
 			dReports d = new dReports (repStore, store, type);
 			d.Modal = true;
 			d.Run ();
+			replaced = d.replaced;
 			d.Destroy ();
 		}
 	}

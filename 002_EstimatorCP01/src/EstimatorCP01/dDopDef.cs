@@ -6,7 +6,7 @@ namespace EstimatorCP01
 	/// <summary>
 	/// Additional-cost percentages for labour, materials, machinery and services, given and kept
 	/// as "10|10|10|10". On OK trd..usl go to the existing positions, where "-" keeps a position's
-	/// own value, and dop joins the four for new positions.
+	/// own value, and dop joins the four for new positions, keeping its previous value where "-" is given.
 	/// </summary>
 	public partial class dDopDef : Gtk.Dialog
 	{
@@ -39,7 +39,11 @@ namespace EstimatorCP01
 			mtr = entry2.Text;
 			mhn = entry3.Text;
 			usl = entry4.Text;
-			dop = trd + "|" + mtr + "|" + mhn + "|" + usl;
+			string[] now = { trd, mtr, mhn, usl }, def = dop.Split ('|');
+			for (int i = 0; i < now.Length && i < def.Length; i++)
+				if (now[i] == "-")
+					now[i] = def[i];
+			dop = String.Join ("|", now);
 		}
 	}
 }

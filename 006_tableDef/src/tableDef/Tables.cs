@@ -312,10 +312,12 @@ namespace tableDef
 			// взимаме path на избраната таблица
 			TreeIter iter;
 			// The path comes from free text in entry1. Cancel, or a path that names no row, keeps
-			// the table chosen before.
+			// the table chosen before. When that table was deleted, nothing is chosen and
+			// selectedValue stays empty.
 			if (args.ResponseId == ResponseType.Ok && store.GetIter(out iter, new Gtk.TreePath(entry1.Text)))
 				_path = entry1.Text;
-			store.GetIter(out iter, new Gtk.TreePath(_path));
+			if (!store.GetIter(out iter, new Gtk.TreePath(_path)))
+				return;
 			this.selectedValue = (string)store.GetValue(iter,2);
 			// Round-tripping through GetPath rewrites the path in the tree's own "0:1:2" form,
 			// whatever spacing the user typed.

@@ -342,10 +342,10 @@ namespace tableDef {
 			}
 			else ((CellRendererText)cell).CellBackground = "White";
 			
-			// These two checks run after the mode-specific branch and override its background in
-			// both modes. A marker row that also has children ends up yellow, because the marker
-			// check comes last.
-			if(store.IterNChildren(iter) > 0)
+			// These two checks run after the mode-specific branch: the grey group background in
+			// plain mode only, the marker colour in both modes. A marker row that also has
+			// children ends up yellow, because the marker check comes last.
+			if(!renderTree && store.IterNChildren(iter) > 0)
 				((CellRendererText)cell).CellBackground = "#D1D1D1";
 
 			// This check must stay last so the marker colour wins over the group colour.
