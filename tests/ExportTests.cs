@@ -84,5 +84,40 @@ namespace Tests
             Assert.Equal("12", rows[3][1]);
             Assert.Equal(4, rows.Length);
         }
+
+        /// <summary>
+        /// Runs an export whose dialog is answered with Ok into a folder that does not exist, and
+        /// answers any message; returns whether a message showed.
+        /// </summary>
+        static bool SaveFailureShown(System.Action export)
+        {
+            bool answered = false, shown = false;
+            uint id = GLib.Timeout.Add(20, () =>
+            {
+                foreach (Window w in Window.ListToplevels())
+                    if (w is MessageDialog msg && msg.Visible) { shown = true; msg.Respond(ResponseType.Ok); }
+                    else if (w is MainExport dlg && dlg.Visible && !answered)
+                    {
+                        answered = true;
+                        dlg.Response += (o, a) => dlg.path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+                        dlg.Respond(ResponseType.Ok);
+                    }
+                return true;
+            });
+            export();
+            GLib.Source.Remove(id);
+            return shown;
+        }
+
+        [Fact]
+        public void AFailedSaveIsShownToTheUser()
+        {
+            var store = Gui.MainStore();
+            Gui.Row(store, null, Name, "12", "");
+            var tables = new TreeStore(typeof(string), typeof(string), typeof(string), typeof(string));
+            tables.AppendValues("КСС", "", "", "");
+            Assert.True(SaveFailureShown(() => new _mainExport().Run(store, tables, "Иван", "КСС", "0")));
+            Assert.True(SaveFailureShown(() => new _Reports().RunExport(store, "Иван", "КСС")));
+        }
     }
 }

@@ -52,7 +52,7 @@ namespace reports
 				// unsorted.
 				if (_recap)
 				{
-					recap(_progress);
+					return recap(_progress);
 				}
 				
 				return true;
@@ -131,7 +131,7 @@ namespace reports
 					}
 					else
 						_splitAna = new string[] {_tStr.Split('@')[1]};
-					if(_tStr.Contains(type))
+					if(_splitAna.Any(s => s.Split('^').Length > 7 && s.Split('^')[7] == type))
 					{
 						countAna++;
 					}
@@ -347,7 +347,7 @@ namespace reports
 			}
 			catch
 			{
-				
+				_progress.Visible = false;
 			}
 			return false;		
 		}

@@ -230,7 +230,7 @@ namespace exportToXLS
 
 			this.label6 = new Label ();
 			this.label6.Name = "label6";
-			this.label6.LabelProp = Mono.Unix.Catalog.GetString ("Избор на директория:");
+			this.label6.LabelProp = Mono.Unix.Catalog.GetString ("Име на файла:");
 			this.hbox4.Add (this.label6);
 			Box.BoxChild child9 = (Box.BoxChild)this.hbox4 [this.label6];
 			child9.Position = 2;

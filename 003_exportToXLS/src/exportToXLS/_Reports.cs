@@ -45,8 +45,8 @@ namespace exportToXLS
 
 			try 
 			{
-				// Steps run only on Ok; any exception, including during save, is swallowed and the
-				// dialog destroyed.
+				// Steps run only on Ok; any exception, including during save, is shown in a message
+				// and the dialog destroyed.
 				ResponseType rez = (ResponseType) dat.Run();
 
 				if(rez == ResponseType.Ok)
@@ -69,15 +69,18 @@ namespace exportToXLS
 			} 
 			catch 
 			{
+				var Msg = new MessageDialog
+					(dat, DialogFlags.Modal, MessageType.Error, ButtonsType.Ok, "Грешка при експортирането в Excel");
+				Msg.Run();
+				Msg.Destroy();
 				dat.Destroy();
 			}
 		}
 
 		public void fileInfo()
 		{
-			// Index 1 points at a second sheet, which exists only from a second export on; until
-			// then the file opens on the last sheet.
-			book.ExcelWorkbook.ActiveSheetIndex = 1;
+			// The index counts from 0, so the file opens on the first sheet.
+			book.ExcelWorkbook.ActiveSheetIndex = 0;
 			book.ExcelWorkbook.WindowTopX = 100;
 			book.ExcelWorkbook.WindowTopY = 200;
 			book.ExcelWorkbook.WindowHeight = 7000;

@@ -57,13 +57,17 @@ namespace exportToXLS
 			}
 			catch
 			{
+				var Msg = new MessageDialog
+					(_export, DialogFlags.Modal, MessageType.Error, ButtonsType.Ok, "Грешка при експортирането в Excel");
+				Msg.Run();
+				Msg.Destroy();
 				_export.Destroy();
 			}
 		}
 		
 		public void fileInfo()
 		{
-			book.ExcelWorkbook.ActiveSheetIndex = 1;
+			book.ExcelWorkbook.ActiveSheetIndex = 0;
 			
 			book.ExcelWorkbook.WindowTopX = 100;
 			book.ExcelWorkbook.WindowTopY = 200;
@@ -211,9 +215,8 @@ namespace exportToXLS
 			int lenn = 0; 
 			string iner = "";
 			// A top-level path such as "3" has no ':' and gets no indent; "3:1:0" splits into 3
-			// parts and gets 9 spaces. So the first nested level already gets two steps of indent,
-			// not one.
-			if(_path.Contains(":")) lenn = _path.Split(':').Length;
+			// parts and gets 6 spaces, one step of indent per nested level.
+			if(_path.Contains(":")) lenn = _path.Split(':').Length - 1;
 			for( int i = 0; i < lenn; i++ ) iner += "   ";
 			return iner;
 		}
