@@ -131,7 +131,7 @@ namespace reports
 					}
 					else
 						_splitAna = new string[] {_tStr.Split('@')[1]};
-					if(_splitAna.Any(s => s.Split('^').Length > 7 && s.Split('^')[7] == type))
+					if(_splitAna.Any(s => s.Split('^')[7] == type))
 					{
 						countAna++;
 					}
