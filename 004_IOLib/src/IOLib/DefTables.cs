@@ -26,16 +26,18 @@ namespace IOLib
 		
 		public void saveDef(TreeStore _store,string _def)
 		{
-			// Any write failure is swallowed, so a layout that fails to save gives no sign to the
-			// user.
+			// A write failure is shown to the user, as FileSystem does for project files.
 			try
 			{
-				StreamWriter s = new StreamWriter(Path.Combine(_dir,_fileName));
-				s.WriteLine(getDef(_store,_def));
-				s.Close();
+				using (StreamWriter s = new StreamWriter(Path.Combine(_dir,_fileName)))
+					s.WriteLine(getDef(_store,_def));
 			}
 			catch
 			{
+				var Msg = new MessageDialog
+					(null, DialogFlags.Modal, MessageType.Info, ButtonsType.Ok, "Грешка при запаметяването на файл");
+				Msg.Run();
+				Msg.Destroy();
 			}
 		}
 		
@@ -43,14 +45,14 @@ namespace IOLib
 		{
 			string tmp = "";
 			TreeIter iter;
-			// The do-while reads the first row before checking, so the store is expected to hold
-			// at least one top-level row.
-			_store.GetIterFirst(out iter);
+			// An empty store gives the name line alone.
+			bool hasRow = _store.GetIterFirst(out iter);
 			tmp += _def + "\r\n";
-			do
+			while (hasRow)
 			{
 				tmp += _getDef(_store, iter);
-			} while (_store.IterNext(ref iter));
+				hasRow = _store.IterNext(ref iter);
+			}
 			return tmp;
 		}
 
@@ -95,11 +97,10 @@ namespace IOLib
 			string _retStr = "";
 			try
 			{
-				StreamReader s = new StreamReader(Path.Combine(_dir,_fileName));
-				_retStr = s.ReadToEnd();
+				using (StreamReader s = new StreamReader(Path.Combine(_dir,_fileName)))
+					_retStr = s.ReadToEnd();
 				
 				_name = setDef(_store, _retStr);
-				s.Close();
 			}
 			catch
 			{

@@ -87,13 +87,13 @@ namespace IOLib
 		{
 			string _tmp = "";
 			TreeIter _iter;
-			// The store must hold at least one top-level row, since the first row is read before
-			// any check.
-			store.GetIterFirst(out _iter);
-			do
+			// An empty store gives an empty table.
+			bool hasRow = store.GetIterFirst(out _iter);
+			while (hasRow)
 			{
 				_tmp += _readTable(_iter);
-			} while (store.IterNext(ref _iter));
+				hasRow = store.IterNext(ref _iter);
+			}
 			return _tmp;
 		}
         /// <summary>
@@ -159,7 +159,7 @@ namespace IOLib
 		/// <param name="_projVaz">
 		/// A <see cref="System.String"/>
 		/// </param>
-		public void writeFile(string fn, string _prof, string _numb, string _projName, string _projType, string _prpkRZP, string _projDesc, string _projVaz, string _projAuth,string _projDop)
+		public bool writeFile(string fn, string _prof, string _numb, string _projName, string _projType, string _prpkRZP, string _projDesc, string _projVaz, string _projAuth,string _projDop)
 		{
 			try
 			{
@@ -191,12 +191,12 @@ namespace IOLib
 				_msg += _projDop + _s.fileSeparator;
 				_msg += "[\\допълнителни]" + _s.fileSeparator;
 
-				var sr = new StreamWriter(fn);
-				sr.WriteLine(_msg);
-				// The name is kept only after the stream opens, so a failed write leaves the
-				// previous file name.
+				using (var sr = new StreamWriter(fn))
+					sr.WriteLine(_msg);
+				// The name is kept only after the file is written and closed, so a failed write
+				// leaves the previous file name.
 				fileName = fn;
-				sr.Close();
+				return true;
 			}
 			catch
 			{
@@ -204,6 +204,7 @@ namespace IOLib
 					(win, DialogFlags.Modal, MessageType.Info, ButtonsType.Ok, "Грешка при запаметяването на файл");
 				Msg.Run();
 				Msg.Destroy();
+				return false;
 			}
 		}
 		/// <summary>
@@ -237,8 +238,9 @@ namespace IOLib
 			// one.
 			if (fileName != "")
 			{
-				writeFile(fileName, _prof, _numb, _projName, _projType, _prpkRZP, _projDesc, _projVaz, _projAuth, _projDop);
-				editStatus(false);
+				// A failed write keeps the project marked as unsaved.
+				if (writeFile(fileName, _prof, _numb, _projName, _projType, _prpkRZP, _projDesc, _projVaz, _projAuth, _projDop))
+					editStatus(false);
 			}
 			else
 			{
@@ -265,18 +267,18 @@ namespace IOLib
 			f.AddFilter(FilterAll);
 			if (f.Run() == (int)ResponseType.Accept)
 			{
-				// Only the project filter adds the extension; under "all files" the name is
-				// written as typed.
+				// Only the project filter adds the extension, unless the name already ends in it;
+				// under "all files" the name is written as typed.
 				if (f.Filter.Name == FilterProject.Name)
 				{
-					writeFile(f.Filename + _s.fileExtension, _prof, _numb, _projName, _projType, _prpkRZP, _projDesc, _projVaz, _projAuth, _projDop);
-					editStatus(false);
+					if (writeFile(f.Filename.EndsWith(_s.fileExtension) ? f.Filename : f.Filename + _s.fileExtension, _prof, _numb, _projName, _projType, _prpkRZP, _projDesc, _projVaz, _projAuth, _projDop))
+						editStatus(false);
 				}
 
 				if (f.Filter.Name == FilterAll.Name)
 				{
-					writeFile(f.Filename, _prof, _numb, _projName, _projType, _prpkRZP, _projDesc, _projVaz, _projAuth, _projDop);
-					editStatus(false);
+					if (writeFile(f.Filename, _prof, _numb, _projName, _projType, _prpkRZP, _projDesc, _projVaz, _projAuth, _projDop))
+						editStatus(false);
 				}
 			}
 			f.Destroy();
@@ -387,22 +389,23 @@ namespace IOLib
 		{
 			try
 			{
-				StreamReader sr = new StreamReader(filename);
-				string filem = sr.ReadToEnd();
-				sr.Close();
+				string filem;
+				using (StreamReader sr = new StreamReader(filename))
+					filem = sr.ReadToEnd();
 				
 				// Separators become newlines so every section can be read line by line.
 				filem = filem.Replace(_s.fileSeparator,"\n");
 				store.Clear();
-				// The name is set before parsing, so on a parse error the title may still show the
-				// new name.
-				fileName = filename;
+				// The name is cleared before parsing and set only after it, so on a parse error a
+				// later save asks for a name and overwrites neither file.
+				fileName = "";
 				setTable(getPart(partType.table, filem));
 				projNumb = getPart(partType.numb, filem);
 				projProfit = getPart(partType.prof, filem);
 				// The info part returns nothing; it fills the project fields directly.
 				getPart(partType.info, filem);
 				projDop = getPart(partType.dop,filem);
+				fileName = filename;
 				tree.ExpandAll();
 				editStatus(false);
 			}
@@ -454,9 +457,9 @@ namespace IOLib
 					ResponseType res = (ResponseType)p.Run();
 					if (res == ResponseType.Yes)
 					{
-						// If the save is cancelled or fails, the open still goes ahead.
+						// If the save is cancelled or fails, the project stays and nothing is opened.
 						save(_prof, _numb, _projName, _projType, _prpkRZP, _projDesc, _projVaz, _projAuth, _projDop);
-						if (f.Run() == (int)ResponseType.Accept)
+						if (!IsEdit && f.Run() == (int)ResponseType.Accept)
 						{
 							open(f.Filename);
 							editStatus(false);
@@ -472,14 +475,16 @@ namespace IOLib
 						}
 						f.Destroy();
 					}
-					// On Cancel the chooser is never run and is not destroyed here.
+					// On Cancel the chooser is never run, only destroyed.
 					if (res == ResponseType.Cancel)
 					{
+						f.Destroy();
 					}
 					p.Destroy();
 				}
 				catch
 				{
+					f.Destroy();
 					p.Destroy();
 				}
 			}
@@ -557,11 +562,15 @@ namespace IOLib
 					ResponseType res = (ResponseType)p.Run();
 					if (res == ResponseType.Yes)
 					{
-						// After saving, the table is cleared even if the save was cancelled.
+						// The table is cleared only if the save went through; on cancel or failure it
+						// stays.
 						save(_prof, _numb, _projName, _projType, _prpkRZP, _projDesc, _projVaz, _projAuth, _projDop);
-						store.Clear();
-						fileName = "";
-						editStatus(false);
+						if (!IsEdit)
+						{
+							store.Clear();
+							fileName = "";
+							editStatus(false);
+						}
 					}
 					if (res == ResponseType.Help)
 					{
