@@ -24,8 +24,8 @@ namespace Stetic
 	{
 
 		/// <summary>
-		/// Tries the widget's stock icon, then the default theme at the pixel width of size, then a
-		/// drawn placeholder.
+		/// Tries the widget's stock icon, then the default theme at the pixel width of size, then
+		/// once the missing-image icon, then a drawn placeholder.
 		/// </summary>
 		public static Gdk.Pixbuf LoadIcon (Gtk.Widget widget, string name, Gtk.IconSize size)
 		{
@@ -37,7 +37,7 @@ namespace Stetic
 			try {
 				return Gtk.IconTheme.Default.LoadIcon (name, w, 0);
 			} catch (Exception) {
-				if (name == "gtk-missing-image")
+				if (name != "gtk-missing-image")
 					return LoadIcon (widget, "gtk-missing-image", size);
 				// Placeholder for w = 16: white square, black border, red cross from 4,4 to 11,11
 				// and 11,4 to 4,11.

@@ -21,41 +21,29 @@ namespace tableDef
 		// Add A New Row [Standard]
 		public void addRow()
 		{
-			Gtk.TreeIter iter;
-			if(tree.Selection.GetSelected(out iter))
-			{	// Add Row
-				Gtk.TreeIter parentIter=iter;
-				// Column 2 equal to "раздел" marks a section; a new row goes inside a selected
-				// section, or beside a selected row under that row's parent.
-				if(((string) store.GetValue (iter,2))!="раздел")
-				{	// If Is A Child
-					store.IterParent(out parentIter,iter);
-				}	// Add Row As New Child
+			Gtk.TreeIter parentIter;
+			// Column 2 equal to "раздел" marks a section; a new row goes inside a selected
+			// section, or beside a selected row under that row's parent; a top-level row has none,
+			// so the new row goes in at the top level.
+			if(tree.Selection.GetSelected(out parentIter) && (((string) store.GetValue (parentIter,2))=="раздел" || store.IterParent(out parentIter,parentIter)))
+			{	// Add Row As New Child
 				store.AppendValues(parentIter,"Примерна таблица","...","","");
 			}
 			else
-			{	// Opps No Selection
+			{	// Opps No Selection, Or A Top-Level Row
 				store.AppendValues("Примерна таблица","...","","");
 			}
 			updatePath();
 		}	// Add A Row With Given Values
 		public void addRow(string _v1,string _v2,string _v3)
 		{
-			Gtk.TreeIter iter;
 			Gtk.TreeIter parentIter;
-			Gtk.TreePath path;
-			if(tree.Selection.GetSelected(out iter))
-			{	// Add Row
-				parentIter=iter;
-				path=	store.GetPath (iter);
-				if(((string) store.GetValue (iter,2))!="раздел")
-				{	// If Is A Child
-					store.IterParent(out parentIter,iter);
-				}	// Add Row As New Child
+			if(tree.Selection.GetSelected(out parentIter) && (((string) store.GetValue (parentIter,2))=="раздел" || store.IterParent(out parentIter,parentIter)))
+			{	// Add Row As New Child
 				store.AppendValues(parentIter,_v1,_v2,_v3,"...");
 			}
 			else
-			{	// Opps No Selection
+			{	// Opps No Selection, Or A Top-Level Row
 				store.AppendValues(_v1,_v2,_v3,"...");
 			}
 			updatePath();

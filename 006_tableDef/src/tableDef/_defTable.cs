@@ -746,12 +746,13 @@ namespace tableDef {
 			try {
 				string[] cols = pattern.Split('@')[1].Split('$');
 				// Columns are inserted before they are formatted because formatting makes a column
-				// visible. An exception from a malformed entry ends the loop, so later entries are
-				// not shown. A pattern with no '@' throws immediately and leaves the table with no
-				// columns.
+				// visible. A malformed entry is skipped, and later entries are still shown. A
+				// pattern with no '@' throws immediately and leaves the table with no columns.
 				for(int c = 0; c < cols.Length; c++) {
-					reorderColumns(cols[c], c);
-					setColumntFormat(cols[c], c);
+					try {
+						reorderColumns(cols[c], c);
+						setColumntFormat(cols[c], c);
+					} catch {}
 				}
 			}
 			catch {}

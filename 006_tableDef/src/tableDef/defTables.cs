@@ -251,7 +251,8 @@ public class defTables : Gtk.Dialog
 		this.treeview1 = new Gtk.TreeView ();
 		this.treeview1.CanFocus = true;
 		this.treeview1.Name = "treeview1";
-		// Dragging rows changes their order, and getDefiniton writes top-level rows in that order.
+		// Dragging rows changes their order, and getDefiniton writes every row in that order, a row
+		// dropped onto another right after it.
 		this.treeview1.Reorderable = true;
 		this.GtkScrolledWindow.Add (this.treeview1);
 		this.vbox2.Add (this.GtkScrolledWindow);
@@ -400,8 +401,8 @@ public class defTables : Gtk.Dialog
 	/// <summary>
 	/// Format is name '$' comment '@', then each row's seven fields joined by '^' and ended by '$'.
 	/// One row gives "T$C@a^True^b^nmr^False^False^0#0#0$". Booleans are written as "True"/"False",
-	/// which Convert.ToBoolean reads back. Nothing is escaped, so a '$', '@' or '^' inside any text
-	/// splits that field when loaded.
+	/// which Convert.ToBoolean reads back. A '$', '@' or '^' typed into any text is written as its
+	/// full-width form, so it does not split that field when loaded.
 	/// </summary>
 	public string getDefiniton ()
 	{
@@ -409,18 +410,24 @@ public class defTables : Gtk.Dialog
 		// field.
 		string definiton = ""; 
 		
-		definiton = definiton + entry1.Text + "$" + entry2.Text + "@";
+		definiton = definiton + field (entry1.Text) + "$" + field (entry2.Text) + "@";
 		
-		// Reads top-level rows only; children of a row are not written.
-		for (int i=0;i < store.IterNChildren () ; i++)
+		// Reads every row in the order shown; a row dragged onto another, and so made its child,
+		// is written right after it.
+		store.Foreach ((model, path, it) =>
 		{
-                    Gtk.TreeIter it;
-                    store.IterNthChild(out it,i); 
-			definiton = definiton + (string)store.GetValue(it,0) + "^" + ((bool)store.GetValue(it,1)).ToString()
-					+ "^" + (string)store.GetValue(it,2) + "^" + ((string)store.GetValue (it,3)) + "^" + ((bool)store.GetValue(it,4)).ToString()
+			definiton = definiton + field ((string)store.GetValue(it,0)) + "^" + ((bool)store.GetValue(it,1)).ToString()
+					+ "^" + field ((string)store.GetValue(it,2)) + "^" + ((string)store.GetValue (it,3)) + "^" + ((bool)store.GetValue(it,4)).ToString()
 					+ "^" + ((bool)store.GetValue (it,5)).ToString() + "^" + (string)store.GetValue(it,6) + "$";
-		}
+			return false;
+		});
 		return definiton;
+	}
+	
+	// '$', '@' and '^' separate the parts of a definition, so typed ones go in as '＄', '＠' and '＾'.
+	static string field (string text)
+	{
+		return text.Replace ('$', '＄').Replace ('@', '＠').Replace ('^', '＾');
 	}
 	
 	public void setDefiniton (string input)
@@ -434,15 +441,17 @@ public class defTables : Gtk.Dialog
 			entry2.Text = id[1];
 			
 			// The trailing '$' written by getDefiniton leaves an empty last element. Reading its
-			// fields throws, and the catch ends the loop after every earlier row has been
-			// appended. A row with fewer than seven fields, or a non-boolean in fields 1, 4 or 5,
-			// stops loading at that row the same way.
+			// fields throws, and the catch inside the loop skips it. A row with fewer than seven
+			// fields, or a non-boolean in fields 1, 4 or 5, is skipped the same way, and the rows
+			// after it still load.
 			string[] dt = input.Split ('@')[1].Split ('$');
 			for (int i=0;i < dt.Length;i++)
 			{
 				// Appends to whatever store already holds, so loading twice duplicates rows.
-				store.AppendValues (	dt[i].Split ('^')[0] , Convert.ToBoolean (dt[i].Split ('^')[1]) ,
-					dt[i].Split ('^')[2] , dt[i].Split ('^')[3] , Convert.ToBoolean (dt[i].Split ('^')[4]) , Convert.ToBoolean (dt[i].Split ('^')[5]) , dt[i].Split ('^')[6] );
+				try {
+					store.AppendValues (	dt[i].Split ('^')[0] , Convert.ToBoolean (dt[i].Split ('^')[1]) ,
+						dt[i].Split ('^')[2] , dt[i].Split ('^')[3] , Convert.ToBoolean (dt[i].Split ('^')[4]) , Convert.ToBoolean (dt[i].Split ('^')[5]) , dt[i].Split ('^')[6] );
+				} catch {}
 			}
 		}
 		catch {
