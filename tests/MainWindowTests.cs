@@ -303,5 +303,55 @@ namespace Tests
             Assert.True(win._io.file.IsEdit);
             win.Destroy();
         }
+
+        [Fact]
+        public void DeletingOrCuttingAnalysisRowsUpdatesTotalsAndTheRecord()
+        {
+            Gui.Init();
+            var ana = new anaWidget();
+            ana.setSource("A|b@r^n^u^2^1^10^^trd$m^n^u^1^1^5^^mtr@10|10|10|10");
+            TreeSelection selection = Gui.Field<TreeView>(ana, "treeview1").Selection;
+            TreeStore store = Gui.Field<TreeStore>(ana, "store");
+            selection.SelectPath(new TreePath("1:0"));
+            Gui.Field<Button>(ana, "button4").Click();
+            Assert.Equal("0.00", Gui.Cell(store, "1", 6));
+            selection.SelectPath(new TreePath("0:0"));
+            Gui.Field<Button>(ana, "button3").Click();
+            Assert.Equal("0.00", Gui.Cell(store, "0", 6));
+            Assert.Equal("A|b@@10|10|10|10", ana.getSource());
+            ana.Destroy();
+        }
+
+        [Fact]
+        public void OlderReportDialogChecksAndSwitchesPanels()
+        {
+            TreeStore parent = Gui.MainStore();
+            Gui.Row(parent, null, "Кран", "1", "A|b@k^Кран^ч^1^1^10^10^usl$k^Кран^ч^1^1^12^12^usl@10|10|10|10");
+            var d = new dReports(parent, new TreeView(parent), "usl", null);
+            TreeStore store = Gui.Field<TreeStore>(d, "store");
+            Assert.Equal("Справка Услуги", d.Title);
+            Assert.Equal("1.00", Gui.Cell(store, "0", 7));
+
+            var rep = Gui.Field<dReports._defineReport>(d, "defReport");
+            TreeIter it;
+            store.GetIterFirst(out it);
+            Gui.Field<ToggleButton>(d, "togglebutton4").Active = true;
+            rep.colEd.CellSetCellData(store, it, false, false);
+            Assert.Equal("10.00", Gui.Cell(store, "0", 6));
+            new[] { "radiobutton1", "radiobutton2" }.Select(n => Gui.Field<RadioButton>(d, n)).First(r => r.Label == "за различни единични цени").Click();
+            Assert.True(rep.showPriceDublicate);
+            rep.colEd.CellSetCellData(store, it, false, false);
+            Gui.Field<Button>(d, "button21").Click();
+            rep.colEd.CellSetCellData(store, it, false, false);
+            var set = (GLib.Value)typeof(GLib.Object).GetMethod("GetProperty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(rep.cellEd, new object[] { "cell-background-set" });
+            Assert.False((bool)set.Val);
+
+            Gui.Field<ToggleButton>(d, "togglebutton6").Active = true;
+            Gui.Field<ToggleButton>(d, "togglebutton5").Active = true;
+            Assert.True(Gui.Field<ToggleButton>(d, "togglebutton5").Active);
+            Assert.True(Gui.Field<Notebook>(d, "notebook1").Visible);
+            Assert.Equal(0, Gui.Field<Notebook>(d, "notebook1").Page);
+            d.Destroy();
+        }
     }
 }

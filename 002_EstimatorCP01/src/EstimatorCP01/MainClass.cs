@@ -16,8 +16,10 @@ namespace EstimatorCP01
 
 	            Gtk.Application.Run ();
 	        }
-			catch
+			catch (Exception ex)
 	        {
+	            Console.Error.WriteLine(ex);
+	            Environment.ExitCode = 1;
 	        }
 		}
 	}

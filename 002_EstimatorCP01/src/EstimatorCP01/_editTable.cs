@@ -63,9 +63,9 @@ namespace EstimatorCP01
                 else
                 {
                     _type = (string)store.GetValue(iter, 7);
-                    // Section headers have no tag in column 7, so only rows are removed; any
-                    // exception is swallowed.
-                    if (_type == "trd" || _type == "mtr" || _type == "mhn" || _type == "usl") store.Remove(ref iter);
+                    // Section headers have no tag in column 7, so only rows are removed and the
+                    // totals updated; any exception is swallowed.
+                    if (_type == "trd" || _type == "mtr" || _type == "mhn" || _type == "usl") { store.Remove(ref iter); def.update(); }
                 }
             }
             catch { }
@@ -130,6 +130,7 @@ namespace EstimatorCP01
                         // The row is removed only after the clipboard text is set, so a failure
                         // before that point leaves the row in place.
                         store.Remove(ref iter);
+                        def.update();
                     }
                 }
             }

@@ -215,9 +215,8 @@ namespace EstimatorCP01
                 zapis[2] += store.GetValue(i0, 3) + "|";
             }
             zapis[0] = entry1.Text + "|" + entry2.Text;
-			// Drops the trailing '$'. With no rows at all, the string is empty, Remove(-1) throws,
-			// and the catch leaves source holding the last successfully built or loaded record.
-			zapis[1]=zapis[1].Remove(zapis[1].Length-1);
+			// Drops the trailing '$'. With no rows at all, the rows part stays empty.
+			if(zapis[1] != "") zapis[1]=zapis[1].Remove(zapis[1].Length-1);
 			// Drops the trailing '|' after the fourth indicator.
 			zapis[2]=zapis[2].Remove(zapis[2].Length-1);
 			source = string.Join("@", zapis);
@@ -271,16 +270,16 @@ namespace EstimatorCP01
             editTable.addRow(rowType.usl,"-", "-", "-", "1", "1", "1");
         }
 		/// <summary>
-		/// Recalculates and copies the totals into the underscore fields. Unlike refresh, this
+		/// Recalculates and copies the surcharge totals into the underscore fields. Unlike refresh, this
 		/// leaves the basis, note and other totals untouched.
 		/// </summary>
 		protected virtual void OnButton7Clicked (object sender, System.EventArgs e)
 		{
 			defineTable.update();
-			_trd = defineTable.TRD;
-			_mtr = defineTable.MTR;
-			_mhn = defineTable.MHN;
-			_usl = defineTable.USL;
+			_trd = defineTable._TRD;
+			_mtr = defineTable._MTR;
+			_mhn = defineTable._MHN;
+			_usl = defineTable._USL;
 		}
 
         protected virtual void OnButton3Clicked(object sender, System.EventArgs e)

@@ -97,7 +97,7 @@ if(_type=="mhn")
 {
 this.Title="Справка Механизация";
 }
-if(_type=="usk")
+if(_type=="usl")
 {
 this.Title="Справка Услуги";
 }
@@ -373,7 +373,7 @@ this.defReport=new _defineReport(store,treeview1);
 	/// </summary>
 	virtual protected void OnTogglebutton5Toggled (object sender, System.EventArgs e)
 	{
-		this.togglebutton6.Active=false;
+		if(this.togglebutton5.Active) this.togglebutton6.Active=false;
 		this.notebook1.Visible=this.togglebutton5.Active;
 		this.notebook1.Page=0;
 	}
@@ -386,7 +386,7 @@ this.defReport=new _defineReport(store,treeview1);
 
 	virtual protected void OnTogglebutton6Toggled (object sender, System.EventArgs e)
 	{
-		this.togglebutton5.Active=false;
+		if(this.togglebutton6.Active) this.togglebutton5.Active=false;
 		this.notebook1.Visible=this.togglebutton6.Active;
 		this.notebook1.Page=1;
 	}
@@ -662,7 +662,7 @@ this.defReport=new _defineReport(store,treeview1);
 		w24.Position = 1;
 		w24.Expand = false;
 		w24.Fill = false;
-		this.radiobutton1 = new Gtk.RadioButton (Mono.Unix.Catalog.GetString ("за различни единични цени"));
+		this.radiobutton1 = new Gtk.RadioButton (Mono.Unix.Catalog.GetString ("за дублирани ресурси"));
 		this.radiobutton1.CanFocus = true;
 		this.radiobutton1.Name = "radiobutton1";
 		this.radiobutton1.DrawIndicator = true;
@@ -673,7 +673,7 @@ this.defReport=new _defineReport(store,treeview1);
 		Gtk.Box.BoxChild w25 = ((Gtk.Box.BoxChild)(this.hbox2 [this.radiobutton1]));
 		w25.Position = 2;
 		w25.Expand = false;
-		this.radiobutton2 = new Gtk.RadioButton (Mono.Unix.Catalog.GetString ("за дублирани ресурси"));
+		this.radiobutton2 = new Gtk.RadioButton (Mono.Unix.Catalog.GetString ("за различни единични цени"));
 		this.radiobutton2.CanFocus = true;
 		this.radiobutton2.Name = "radiobutton2";
 		this.radiobutton2.DrawIndicator = true;
@@ -1352,6 +1352,9 @@ this.defReport=new _defineReport(store,treeview1);
 		                         TreeModel model, TreeIter iter)     
 		{     
 			string type = (string) model.GetValue(iter,1);
+			// With both check modes off the cell goes back to its own colours.
+			(cell as Gtk.CellRendererText).Foreground = null;
+			(cell as Gtk.CellRendererText).CellBackground = null;
 			if(showDublicate)
 			{
 			// The count includes the row itself, so a value above 1 means another row also
@@ -1392,6 +1395,9 @@ this.defReport=new _defineReport(store,treeview1);
 		                          TreeModel model, TreeIter iter)     
 		{     
 			string type = (string) model.GetValue(iter,1);
+			// With both check modes off the cell goes back to its own colours.
+			(cell as Gtk.CellRendererText).Foreground = null;
+			(cell as Gtk.CellRendererText).CellBackground = null;
 			
 			if(showDublicate)
 			{
@@ -1430,6 +1436,9 @@ this.defReport=new _defineReport(store,treeview1);
 		                        TreeModel model, TreeIter iter)     
 		{     
 			string type = (string) model.GetValue(iter,1);
+			// With both check modes off the cell goes back to its own colours.
+			(cell as Gtk.CellRendererText).Foreground = null;
+			(cell as Gtk.CellRendererText).CellBackground = null;
 			if(showDublicate)
 			{
 			if (IsDublicate(iter)>1)
@@ -1493,8 +1502,6 @@ this.defReport=new _defineReport(store,treeview1);
 					res++;
 					
 				}
-				// Column 6 of the checked row is overwritten with the running count.
-				store.SetValue(_iter, 6, res.ToString());
 			}
 				return res;		
 		}
@@ -1526,7 +1533,6 @@ this.defReport=new _defineReport(store,treeview1);
 					res++;
 					
 				}
-				store.SetValue(_iter, 6, res.ToString());
 			}
 				return res;		
 		}
