@@ -199,11 +199,12 @@ public partial class MainWindow: Gtk.Window
 		
 		
 		// openDef fills defStore and returns 'path|selection'. The string must contain '|',
-		// because element 1 of the split is read. The path part restores the combobox entry and
-		// the selection part formats the columns.
+		// because element 1 of the split is read; a '|' typed into the layout stays in the
+		// selection. The path part restores the combobox entry and the selection part formats
+		// the columns.
 		defSel = _io.defIO.openDef(defStore);
 		defPath = defSel.Split('|')[0];
-		defSel = defSel.Split('|')[1];
+		defSel = defSel.Split(new char[] {'|'}, 2)[1];
 		defTable.reformat(defSel);
 		
 		// Setting the active entry can fire OnCombobox1Changed, which re-accepts the same entry
