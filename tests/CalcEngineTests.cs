@@ -36,6 +36,17 @@ namespace Tests
             Assert.False(new anValues("no parts", status).calcStatus);
         }
 
+        [Fact]
+        public void AnalysisFailuresAreReported()
+        {
+            Gui.Init();
+            var one = new anValues("A|b@t^Труд^ч.ч.^2^1^10^^trd@10|10|10|10", new Statusbar());
+            Assert.True(one.updateModel());
+            Assert.Contains("t^Труд^ч.ч.^2^1^10^20.00^trd@", one._returnModel);
+            Assert.False(new anValues("A|b@t^Труд^ч.ч.^2^1^10@10|10|10|10", new Statusbar()).calcStatus);
+            Assert.False(new anValues("A|b@@10|10|10|10", new Statusbar()).calcA("A|b@@10|10|10|10"));
+        }
+
         static profit Run(string model)
         {
             var p = new profit();
@@ -86,6 +97,24 @@ namespace Tests
             Assert.Equal("20.00", Gui.Cell(store, "0:0", 21));
             Assert.Equal("30.00", Gui.Cell(store, "0", 21));
             Assert.Equal("35.20", Gui.Cell(store, "0", 42));
+        }
+
+        [Fact]
+        public void RowFailuresReachFullUpdateAndZeroQuantityGivesZeroUnitPrice()
+        {
+            TreeStore store = Gui.MainStore();
+            Gui.Row(store, null, "Клон", "", "раздел");
+            TreeIter section = Gui.Row(store, null, "Раздел", "", "раздел");
+            Gui.Row(store, section, "Нова", "1.00", "A|b@@10|10|10|10");
+            TreeIter a = Gui.Row(store, section, "A", "0", "A|b@r^n^u^2^1^10^^trd@10|10|10|10");
+            var calc = new calcRoot(store, new TreeView(store), new Statusbar());
+
+            Assert.True(calc.fullUpdate(Profit));
+            Assert.Equal("0.00", Gui.Cell(store, "1:1", 45));
+            Assert.False(calc.updateRow(a, "2@0@10|20@0", true));
+            store.SetValue(a, 43, "A|b@r^n^u^2^1^10@10|10|10|10");
+            Assert.False(calc.updateRow(a, Profit, false));
+            Assert.False(calc.fullUpdate(Profit));
         }
     }
 }

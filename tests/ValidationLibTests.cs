@@ -17,6 +17,14 @@ namespace Tests
         }
 
         [Fact]
+        public void GetDoubleTakesEitherDecimalMark()
+        {
+            Assert.Equal(2.5, lib.GetDouble("2,5"));
+            Assert.Equal(1234.5, lib.GetDouble("1,234.50"));
+            Assert.Equal("2.50", lib.formatString("2,5", 2));
+        }
+
+        [Fact]
         public void FormatStringPrecisions()
         {
             Assert.Equal("2", lib.formatString("2.4", 0));

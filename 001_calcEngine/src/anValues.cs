@@ -78,8 +78,8 @@ namespace calcEngine
 				percent_dMTR   = _lib.GetDouble(part[2].Split('|')[1]);
 				percent_dMHN   = _lib.GetDouble(part[2].Split('|')[2]);
 				percent_dUSL   = _lib.GetDouble(part[2].Split('|')[3]);
-				// Setting calcStatus here marks a successful parse even if the calculation that
-				// follows later fails.
+				// Setting calcStatus here marks a successful parse; calcA clears it again if the
+				// calculation that follows fails.
 				calcStatus     = true;
 				return true;
 			}
@@ -164,10 +164,11 @@ namespace calcEngine
 			    
 			    calcStatus = true;
 				}
-				return true;
+				return calcStatus;
 			}
 			catch
 			{
+				calcStatus = false;
 			}
 			return false;
 		}
@@ -176,9 +177,9 @@ namespace calcEngine
 		{
 			try
 			{
-				// With a single line, part[1] is not rebuilt, so the recomputed amount of that
-				// line is not written back into _returnModel.
-				if(row.Length > 1)
+				// The lines are rebuilt even when there is only one, so every recomputed amount
+				// is written back into _returnModel.
+				if(row.Length > 0)
 					part[1] = string.Join("$",row);
 				_returnModel  = string.Join("@",part);
 				return true;

@@ -132,8 +132,11 @@ namespace calcEngine
 				if(!fast)
 				{
 					// When fast is true the unit values already in columns 8 to 20 are trusted as
-					// they stand; otherwise they are recomputed from the model first.
-					updateAn(_row);
+					// they stand; otherwise they are recomputed from the model first, and a model
+					// with lines that fails to parse or compute fails the row. Sections and
+					// analyses without lines have nothing to compute.
+					if(!updateAn(_row) && ((string)_main.GetValue(_row,43)).Contains("^"))
+						return false;
 				}
 				double count = 0;
 				// Column 6 is the quantity; every unit value below is multiplied by it, so a zero
@@ -220,9 +223,9 @@ namespace calcEngine
 			    uslD = _lib.GetDouble(pb.uslD);
 			    dop  = _lib.GetDouble(pb.dop);
 
-				// With a quantity of zero this is a floating-point division by zero, which gives
-				// Infinity or NaN and throws no exception.
-				double final_profit = sum/count;
+				// The unit price is zero when the quantity is zero, which avoids a division by
+				// zero.
+				double final_profit = count != 0 ? sum/count : 0;
 				
 				t_nvr                = nvr*count;
 
@@ -305,12 +308,12 @@ namespace calcEngine
 			   TreeIter _iter;
 			   TreeIter _parent;
 			   int pathDepth = _path.Depth ;
-			   // Depth counts the row itself, so the loop calls IterParent once for every level
-			   // above it.
+			   // Depth counts the row itself, so the loop starts at 1 and calls IterParent once
+			   // for every level above it.
 			   _status.Push(0,"Depth: " + pathDepth.ToString() );
 			   _parent = _row;
 			   int childrenCount = 0;
-			   for (int i = 0; i < pathDepth; i++)
+			   for (int i = 1; i < pathDepth; i++)
 			   {
 			   	// Each pass moves _parent one level up, and the totals are reset so that each
 			   	// ancestor receives only the sum over its own children.
@@ -417,20 +420,23 @@ namespace calcEngine
 				// An empty store counts as success and nothing is written.
 				if(_main.IterNChildren() == 0)return true;
 				
+				bool ok = true;
 				TreeIter _t;
 				_main.GetIterFirst(out _t);
 				do 
 				{
 					// Each top-level row is recomputed recursively; a false result from one row
-					// does not stop the remaining rows.
+					// does not stop the remaining rows, but the whole update then fails.
 					if(_fullUpdate(_t,profitModel))
 					{
 						System.Console.WriteLine((string)_main.GetValue(_t,44));
 					}
+					else
+						ok = false;
 				}
 				while(_main.IterNext(ref _t));
-				_status.Push(0,"Пълното преизчисляване на данните премина успешно");
-				return true;
+				_status.Push(0,ok ? "Пълното преизчисляване на данните премина успешно" : "Грешка при извършването на пълна актуализация");
+				return ok;
 			}
 			catch
 			{
@@ -468,18 +474,19 @@ namespace calcEngine
 				double prk_sum = 0;
 			   double dop = 0;
 			   double nvr =0;
+			   bool ok = true;
 			   // A leaf gets a full updateRow that includes re-parsing its model; an inner node
 			   // only receives the sums of its children.
 			   if(!_main.IterChildren(out _parent,_it))
 			   {
-			   	updateRow(_it,profitModel,false);
-			   	return true;
+			   	return updateRow(_it,profitModel,false);
 			   }
 			   do
 			   {
 			   	// The child is recomputed before its columns are read, so the sums always come
-			   	// from fresh values at every depth.
-			   	_fullUpdate(_parent,profitModel);
+			   	// from fresh values at every depth; a failed child fails this row too.
+			   	if(!_fullUpdate(_parent,profitModel))
+			   		ok = false;
 				prk_trd     += _lib.GetDouble((string)_main.GetValue(_parent,21));
 			    prk_mtr     += _lib.GetDouble((string)_main.GetValue(_parent,22));
 			    prk_mhn     += _lib.GetDouble((string)_main.GetValue(_parent,23));
@@ -529,12 +536,12 @@ namespace calcEngine
                _main.SetValue(_it,41,_lib.formatString(uslD.ToString(),2));
                _main.SetValue(_it,42,_lib.formatString(prk_sum.ToString(),2));
                _main.SetValue(_it,9,_lib.formatString(nvr.ToString(),2)); 
-			    return true;
+			    return ok;
 			}
 			catch
 			{
-				// Errors are only printed to the console here, and the caller keeps going with the
-				// remaining siblings.
+				// Errors are printed to the console here and returned as false, and the caller
+				// keeps going with the remaining siblings.
 				System.Console.WriteLine("Грешка при изичисляването на анализ");
 			}
 			return false;

@@ -93,7 +93,8 @@ namespace calcEngine
         {
             // A choice other than "1", "2" or "3" leaves every field exactly as passed in. If
             // model has fewer '@' fields than the chosen index, the Split index throws here,
-            // outside any try block.
+            // outside any try block, and so does a rate list that Method2 or Method3 cannot read,
+            // so the caller's catch sees the failure.
             choise = model.Split('@')[0];
             // печалби на едро моля виж файла
             // choise = 1; само една печалба < profit
@@ -109,7 +110,8 @@ namespace calcEngine
             {
                 sub = model.Split('@')[2];
                 // допълнителни изчисления за ТРУД и МАТЕРИАЛИ Н печалбите - остават Процентните н-я за О/Р, О/Q, П/Q за М, Ф, Транс
-                Method2();
+                if (!Method2())
+                    throw new FormatException();
             }
 
             // choise = 3; 8 печалби  <profitA1@profitB1@profitC1|profitC2|profitC3
@@ -119,7 +121,8 @@ namespace calcEngine
                 sub = model.Split('@')[3];
 
                 // допълнителни изчисления за ТРУД и МАТЕРИАЛИ Н печалбите - остават Процентните н-я за О/Р, О/Q, П/Q за М, Ф, Транс
-                Method3();
+                if (!Method3())
+                    throw new FormatException();
             }
         }
 

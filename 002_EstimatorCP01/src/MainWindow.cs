@@ -520,7 +520,7 @@ public partial class MainWindow: Gtk.Window
 		
 		// The unit price is the profit-inclusive sum divided by the quantity: 132.00 over 4 gives
 		// 33.00.
-		store.SetValue(_it, 45, _v.formatString((_v.GetDouble(prf.sum)/KON_TOTAL).ToString(),2 )  );
+		store.SetValue(_it, 45, _v.formatString((KON_TOTAL != 0 ? _v.GetDouble(prf.sum)/KON_TOTAL : 0).ToString(),2 )  );
 		
 		// Quantity per hour is 1/norm and per eight-hour shift is 8/norm, so norm 0.5 gives 2.00
 		// and 16.00. A norm of zero or below writes zero to both.

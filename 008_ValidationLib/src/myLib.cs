@@ -58,7 +58,7 @@ namespace ValidationLib
             double x;
             if (validateDouble(_d))
             {
-                x = Convert.ToDouble(_d);
+                x = GetDouble(_d);
                 if (_p == 0) 
                     _out = string.Format("{0:0}", x);
                 if (_p == 1)
@@ -77,15 +77,18 @@ namespace ValidationLib
         }
 
         /// <summary>
-        /// Tries the current culture first, then en-US, then invariant; returns 0 when all three
-        /// fail.
+        /// Tries a plain number with a decimal point, then with a decimal comma, and only then
+        /// the current culture, en-US and invariant with group separators, so "2,5" and "2.5" both
+        /// give 2.5 and "1,234.50" gives 1234.5; returns 0 when all fail.
         /// </summary>
         public double GetDouble(string value)
         {
             double result = 0;
 
             double parsedValue;
-            if (double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out parsedValue) ||
+            if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsedValue) ||
+                double.TryParse(value, NumberStyles.Float, new CultureInfo("bg-BG"), out parsedValue) ||
+                double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out parsedValue) ||
                 double.TryParse(value, NumberStyles.Any, new CultureInfo("en-US"), out parsedValue) ||
                 double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out parsedValue))
             {
