@@ -28,10 +28,9 @@ namespace Tests
         }
 
         [Fact]
-        public void AnalysisWithoutLinesOrBrokenIsNotCalculated()
+        public void BrokenAnalysisIsNotCalculated()
         {
             Gui.Init();
-            Assert.False(new anValues("A|b@@10|10|10|10", new Statusbar()).calcStatus);
             var status = new Statusbar();
             Assert.False(new anValues("no parts", status).calcStatus);
         }
@@ -44,7 +43,7 @@ namespace Tests
             Assert.True(one.updateModel());
             Assert.Contains("t^Труд^ч.ч.^2^1^10^20.00^trd@", one._returnModel);
             Assert.False(new anValues("A|b@t^Труд^ч.ч.^2^1^10@10|10|10|10", new Statusbar()).calcStatus);
-            Assert.False(new anValues("A|b@@10|10|10|10", new Statusbar()).calcA("A|b@@10|10|10|10"));
+            Assert.False(new anValues("A|b", new Statusbar()).calcA("A|b"));
         }
 
         static profit Run(string model)
@@ -111,6 +110,11 @@ namespace Tests
 
             Assert.True(calc.fullUpdate(Profit));
             Assert.Equal("0.00", Gui.Cell(store, "1:1", 45));
+            store.SetValue(a, 20, "30.25");
+            store.SetValue(a, 43, "A|b@@10|10|10|10");
+            Assert.True(calc.updateRow(a, Profit, false));
+            Assert.Equal("0.00", Gui.Cell(store, "1:1", 20));
+            store.SetValue(a, 43, "A|b@r^n^u^2^1^10^^trd@10|10|10|10");
             Assert.False(calc.updateRow(a, "2@0@10|20@0", true));
             store.SetValue(a, 43, "A|b@r^n^u^2^1^10@10|10|10|10");
             Assert.False(calc.updateRow(a, Profit, false));

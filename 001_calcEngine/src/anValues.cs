@@ -61,12 +61,11 @@ namespace calcEngine
 				shifar   = dopInfo.Split('|')[0];
 
 
-				// An empty lines section returns false before the percentages are read, so
-				// calcStatus stays false and no values are computed.
+				// An empty lines section gives no lines, so every value computes to zero, as it
+				// does for an analysis whose lines were all deleted.
 				if(part[1] == "")
-					return false;
-
-				if(part[1].Contains("$"))
+					row = new string[0];
+				else if(part[1].Contains("$"))
 					row      = part[1].Split('$');
 				else
 				{

@@ -133,8 +133,8 @@ namespace calcEngine
 				{
 					// When fast is true the unit values already in columns 8 to 20 are trusted as
 					// they stand; otherwise they are recomputed from the model first, and a model
-					// with lines that fails to parse or compute fails the row. Sections and
-					// analyses without lines have nothing to compute.
+					// with lines that fails to parse or compute fails the row. Sections have
+					// nothing to compute.
 					if(!updateAn(_row) && ((string)_main.GetValue(_row,43)).Contains("^"))
 						return false;
 				}
