@@ -87,7 +87,7 @@ namespace ValidationLib
 
             double parsedValue;
             if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out parsedValue) ||
-                double.TryParse(value, NumberStyles.Float, new CultureInfo("bg-BG"), out parsedValue) ||
+                double.TryParse(value, NumberStyles.Float, CultureInfo.GetCultureInfo("bg-BG"), out parsedValue) ||
                 double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out parsedValue) ||
                 double.TryParse(value, NumberStyles.Any, new CultureInfo("en-US"), out parsedValue) ||
                 double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out parsedValue))
