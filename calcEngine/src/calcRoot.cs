@@ -450,7 +450,7 @@ namespace calcEngine
 		{
 			try
 			{
-			    TreeIter _parent;
+			    TreeIter _child;
 			    double preki_trd = 0; 
 				double preki_mtr = 0;
 				double preki_mhn = 0;
@@ -477,7 +477,7 @@ namespace calcEngine
 			   bool ok = true;
 			   // A leaf gets a full updateRow that includes re-parsing its model; an inner node
 			   // only receives the sums of its children.
-			   if(!_main.IterChildren(out _parent,_it))
+			   if(!_main.IterChildren(out _child,_it))
 			   {
 			   	return updateRow(_it,profitModel,false);
 			   }
@@ -485,33 +485,33 @@ namespace calcEngine
 			   {
 			   	// The child is recomputed before its columns are read, so the sums always come
 			   	// from fresh values at every depth; a failed child fails this row too.
-			   	if(!_fullUpdate(_parent,profitModel))
+			   	if(!_fullUpdate(_child,profitModel))
 			   		ok = false;
-				prk_trd     += _lib.GetDouble((string)_main.GetValue(_parent,21));
-			    prk_mtr     += _lib.GetDouble((string)_main.GetValue(_parent,22));
-			    prk_mhn     += _lib.GetDouble((string)_main.GetValue(_parent,23));
-			    prk_usl     += _lib.GetDouble((string)_main.GetValue(_parent,24));
-			    preki_trd   += _lib.GetDouble((string)_main.GetValue(_parent,25));
-			    preki_mtr   += _lib.GetDouble((string)_main.GetValue(_parent,26));
-			    preki_mhn   += _lib.GetDouble((string)_main.GetValue(_parent,27));
-			    preki_usl   += _lib.GetDouble((string)_main.GetValue(_parent,28));
-			    ot_trd      += _lib.GetDouble((string)_main.GetValue(_parent,29));
-			    ot_mtr      += _lib.GetDouble((string)_main.GetValue(_parent,30));
-			    ot_mhn      += _lib.GetDouble((string)_main.GetValue(_parent,31));
-			    ot_usl      += _lib.GetDouble((string)_main.GetValue(_parent,32));
-			    _plan       += _lib.GetDouble((string)_main.GetValue(_parent,33));
-			    _intern     += _lib.GetDouble((string)_main.GetValue(_parent,34));
-			    prk_plan    += _lib.GetDouble((string)_main.GetValue(_parent,35));
-			    preki_prk   += _lib.GetDouble((string)_main.GetValue(_parent,36));
-			    dop         += _lib.GetDouble((string)_main.GetValue(_parent,37));
-			    trdD        += _lib.GetDouble((string)_main.GetValue(_parent,38));
-			    mtrD        += _lib.GetDouble((string)_main.GetValue(_parent,39));
-			    mhnD        += _lib.GetDouble((string)_main.GetValue(_parent,40));
-			    uslD        += _lib.GetDouble((string)_main.GetValue(_parent,41));
-			    prk_sum     += _lib.GetDouble((string)_main.GetValue(_parent,42));
-			    nvr         += _lib.GetDouble((string)_main.GetValue(_parent,9));
+				prk_trd     += _lib.GetDouble((string)_main.GetValue(_child,21));
+			    prk_mtr     += _lib.GetDouble((string)_main.GetValue(_child,22));
+			    prk_mhn     += _lib.GetDouble((string)_main.GetValue(_child,23));
+			    prk_usl     += _lib.GetDouble((string)_main.GetValue(_child,24));
+			    preki_trd   += _lib.GetDouble((string)_main.GetValue(_child,25));
+			    preki_mtr   += _lib.GetDouble((string)_main.GetValue(_child,26));
+			    preki_mhn   += _lib.GetDouble((string)_main.GetValue(_child,27));
+			    preki_usl   += _lib.GetDouble((string)_main.GetValue(_child,28));
+			    ot_trd      += _lib.GetDouble((string)_main.GetValue(_child,29));
+			    ot_mtr      += _lib.GetDouble((string)_main.GetValue(_child,30));
+			    ot_mhn      += _lib.GetDouble((string)_main.GetValue(_child,31));
+			    ot_usl      += _lib.GetDouble((string)_main.GetValue(_child,32));
+			    _plan       += _lib.GetDouble((string)_main.GetValue(_child,33));
+			    _intern     += _lib.GetDouble((string)_main.GetValue(_child,34));
+			    prk_plan    += _lib.GetDouble((string)_main.GetValue(_child,35));
+			    preki_prk   += _lib.GetDouble((string)_main.GetValue(_child,36));
+			    dop         += _lib.GetDouble((string)_main.GetValue(_child,37));
+			    trdD        += _lib.GetDouble((string)_main.GetValue(_child,38));
+			    mtrD        += _lib.GetDouble((string)_main.GetValue(_child,39));
+			    mhnD        += _lib.GetDouble((string)_main.GetValue(_child,40));
+			    uslD        += _lib.GetDouble((string)_main.GetValue(_child,41));
+			    prk_sum     += _lib.GetDouble((string)_main.GetValue(_child,42));
+			    nvr         += _lib.GetDouble((string)_main.GetValue(_child,9));
 			   }
-			   while(_main.IterNext(ref _parent));
+			   while(_main.IterNext(ref _child));
 			    //запишии резултаттата в нашитее
                _main.SetValue(_it,21,_lib.formatString(prk_trd.ToString(),2));
                _main.SetValue(_it,22,_lib.formatString(prk_mtr.ToString(),2));
