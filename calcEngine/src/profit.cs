@@ -142,7 +142,7 @@ namespace calcEngine
                 double totPDopalnitelni = 0;
                 double totMDopalnitelni = 0;
                 double totFDopalnitelni = 0;
-                double totTDopalnitelni = 0;
+                double totT = 0;
 
                 double curKol = _v.GetDouble(kol);
                 // The percentage becomes a fraction, so "10" gives 0.10 and a factor of 1.10.
@@ -181,8 +181,8 @@ namespace calcEngine
                 totalD = (System.Math.Round(_v.GetDouble(dop) * (1 + curSub), 2)) * curKol;
                 dop = _v.formatString(totalD.ToString(), 2);
 
-                totTDopalnitelni = (System.Math.Round(_v.GetDouble(sum) * (1 + curSub), 2)) * curKol;
-                sum = _v.formatString(totTDopalnitelni.ToString(), 2);
+                totT = (System.Math.Round(_v.GetDouble(sum) * (1 + curSub), 2)) * curKol;
+                sum = _v.formatString(totT.ToString(), 2);
 
                 // Any exception is swallowed and false returned. Fields assigned before the
                 // failure keep their new values, while the rest stay raw, so the object can hold a
