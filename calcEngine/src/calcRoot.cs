@@ -34,8 +34,8 @@ namespace calcEngine
 			  if(_view.Selection.GetSelected(out _sel))
 			  {
 			  	// Column 43 holds the serialized analysis model; anValues parses and computes it
-			  	// during construction, so calcStatus already shows whether parsing got as far as
-			  	// the overhead percentages.
+			  	// during construction, so calcStatus already shows whether it both parsed and
+			  	// computed without error.
 			  	anValues _anstring = new anValues((string)_main.GetValue(_sel, 43),_status);
 			  	if(_anstring.calcStatus)
 			  	{
