@@ -16,14 +16,14 @@ namespace tableDef
 		public TreeView tree;
 		public TreeViewColumn colOpisanie = new TreeViewColumn();
 		public TreeViewColumn colTitleAlign = new TreeViewColumn();
-		public TreeViewColumn colHeight = new TreeViewColumn();
+		public TreeViewColumn colWidth = new TreeViewColumn();
 		public TreeViewColumn colSysName = new TreeViewColumn();
 		public TreeViewColumn colValuAlign = new TreeViewColumn();
 		public TreeViewColumn colValueBold = new TreeViewColumn();
 		public TreeViewColumn colValueColor = new TreeViewColumn();
 		public CellRendererText cellOpisanie = new CellRendererText();
 		public CellRendererToggle cellTitleAlign = new CellRendererToggle();
-		public CellRendererText cellHeight = new CellRendererText();
+		public CellRendererText cellWidth = new CellRendererText();
 		public CellRendererText cellSysName = new CellRendererText();
 		public CellRendererToggle cellValuAlign = new CellRendererToggle();
 		public CellRendererToggle cellValueBold = new CellRendererToggle();
@@ -38,7 +38,7 @@ namespace tableDef
 		{
 			colOpisanie.PackStart(cellOpisanie, true);
 			colTitleAlign.PackStart(cellTitleAlign, true);
-			colHeight.PackStart(cellHeight, true);
+			colWidth.PackStart(cellWidth, true);
 			colSysName.PackStart(cellSysName, true);
 			colValuAlign.PackStart(cellValuAlign, true);
 			colValueBold.PackStart(cellValueBold, true);
@@ -48,7 +48,7 @@ namespace tableDef
 			// changing these and every SetValue index in this file and in TableRowEditor together.
 			colOpisanie.AddAttribute(cellOpisanie, "text", 0);
 			colTitleAlign.AddAttribute(cellTitleAlign, "active", 1);
-			colHeight.AddAttribute(cellHeight, "text", 2);
+			colWidth.AddAttribute(cellWidth, "text", 2);
 			colSysName.AddAttribute(cellSysName, "text", 3);
 			colValuAlign.AddAttribute(cellValuAlign, "active", 4);
 			colValueBold.AddAttribute(cellValueBold, "active", 5);
@@ -56,7 +56,7 @@ namespace tableDef
 
 			_tree.AppendColumn(colOpisanie);
 			_tree.AppendColumn(colTitleAlign);
-			_tree.AppendColumn(colHeight);
+			_tree.AppendColumn(colWidth);
 			_tree.AppendColumn(colSysName);
 			_tree.AppendColumn(colValuAlign);
 			_tree.AppendColumn(colValueBold);
@@ -86,9 +86,9 @@ namespace tableDef
 			cellTitleAlign.Toggled += new ToggledHandler(crt_toggledColl);
 
 			// колона за задаване на ширина
-			colHeight.Title = "Ширина";
-			colHeight.MinWidth = 50;
-			colHeight.Resizable = true;
+			colWidth.Title = "Ширина";
+			colWidth.MinWidth = 50;
+			colWidth.Resizable = true;
 
 			// колона за тип
 			colSysName.Title = "Тип";
@@ -117,8 +117,8 @@ namespace tableDef
 			// описание на клетките
 			cellOpisanie.Editable = true;
 			cellOpisanie.Edited += new EditedHandler(opisanieCell_Edited);
-			cellHeight.Editable = true;
-			cellHeight.Edited += new EditedHandler(heightCell_Edited);
+			cellWidth.Editable = true;
+			cellWidth.Edited += new EditedHandler(widthCell_Edited);
 
 			// Colour uses a data func rather than an attribute, so the text can also be tinted by
 			// its own value.
@@ -160,7 +160,7 @@ namespace tableDef
 		}
 
 		// редактиране на ширна колона
-		private void heightCell_Edited(object o, EditedArgs args)
+		private void widthCell_Edited(object o, EditedArgs args)
 		{
 			TreeIter iter;
 			store.GetIter(out iter, new TreePath(args.Path));
