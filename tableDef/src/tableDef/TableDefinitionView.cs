@@ -164,10 +164,10 @@ namespace tableDef
 		{
 			TreeIter iter;
 			store.GetIter(out iter, new TreePath(args.Path));
-			int smf = 0;
+			int width = 0;
 			// A width that does not parse as an int is silently dropped and the old value stays.
 			// The store keeps the text, not the parsed number.
-			if (int.TryParse(args.NewText, out smf))
+			if (int.TryParse(args.NewText, out width))
 				store.SetValue(iter, 2, args.NewText);
 		}
 
@@ -179,8 +179,8 @@ namespace tableDef
 			{
 				// Throws if column 1 was not stored as a bool, which addRow guarantees for new
 				// rows.
-				bool linkStatus = (bool)store.GetValue(iter, 1);
-				store.SetValue(iter, 1, !linkStatus);
+				bool active = (bool)store.GetValue(iter, 1);
+				store.SetValue(iter, 1, !active);
 			}
 		}
 
@@ -190,8 +190,8 @@ namespace tableDef
 			TreeIter iter;
 			if (store.GetIter(out iter, new TreePath(args.Path)))
 			{
-				bool linkStatus = (bool)store.GetValue(iter, 4);
-				store.SetValue(iter, 4, !linkStatus);
+				bool active = (bool)store.GetValue(iter, 4);
+				store.SetValue(iter, 4, !active);
 			}
 		}
 
@@ -201,8 +201,8 @@ namespace tableDef
 			TreeIter iter;
 			if (store.GetIter(out iter, new TreePath(args.Path)))
 			{
-				bool linkStatus = (bool)store.GetValue(iter, 5);
-				store.SetValue(iter, 5, !linkStatus);
+				bool active = (bool)store.GetValue(iter, 5);
+				store.SetValue(iter, 5, !active);
 			}
 		}
 	}
