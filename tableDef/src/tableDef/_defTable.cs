@@ -557,8 +557,7 @@ namespace tableDef {
 		/// exception reaches the caller. A key that matches no case changes nothing.
 		/// </summary>
 		public void setColumntFormat ( string _def, int index) {
-			string pattern = _def;
-			string[] def = pattern.Split('^');
+			string[] def = _def.Split('^');
 			
 			// These placeholder instances are only used when no key matches, and in that case
 			// findCell stays false.
@@ -632,8 +631,8 @@ namespace tableDef {
                     else nwCol.Alignment = 0f;
 					nwCol.MinWidth = Convert.ToInt32(def[2]);
 					
-					if(Convert.ToBoolean(def[4])) ((CellRendererText)nwCell).Xalign = 1f;
-					else ((CellRendererText)nwCell).Xalign = 0f;
+					if(Convert.ToBoolean(def[4])) nwCell.Xalign = 1f;
+					else nwCell.Xalign = 0f;
 					if(Convert.ToBoolean(def[5])) nwCell.Weight = 700;
 					else nwCell.Weight = 400;
 					Gdk.Color colr = new Gdk.Color();
@@ -645,7 +644,7 @@ namespace tableDef {
 					colr.Blue = ushort.Parse(color[0]);
 					colr.Red = ushort.Parse(color[1]);
 					colr.Green = ushort.Parse(color[2]);				
-					((CellRendererText)nwCell).ForegroundGdk = colr;
+					nwCell.ForegroundGdk = colr;
 					nwCol.Reorder(nwCell, index);
 				}
 				catch {}
@@ -658,8 +657,7 @@ namespace tableDef {
 		/// value whether anything was inserted.
 		/// </summary>
 		public TreeViewColumn reorderColumns( string _def, int index) {
-			string pattern = _def;
-			string[] def = pattern.Split('^');
+			string[] def = _def.Split('^');
 			
 			TreeViewColumn nwCol = new TreeViewColumn();
 			CellRendererText nwCell = new CellRendererText();
@@ -778,7 +776,7 @@ namespace tableDef {
                 
                 // Run blocks until the dialog closes. The row is updated only on an OK response.
                 Gtk.ResponseType result = (ResponseType)t.Run();
-                if((int)result == (int)ResponseType.Ok) {
+                if(result == ResponseType.Ok) {
                     _st.SetValue(iter, 0, t.tableName);
                     _st.SetValue(iter, 1, t.tableComment);
                     _st.SetValue(iter, 2, t.definiton);
