@@ -35,16 +35,16 @@ namespace tableDef
 			}
 			updatePath();
 		}	// Add A Row With Given Values
-		public void addRow(string _v1,string _v2,string _v3)
+		public void addRow(string _name,string _comment,string _definition)
 		{
 			Gtk.TreeIter parentIter;
 			if(tree.Selection.GetSelected(out parentIter) && (((string) store.GetValue (parentIter,2))=="раздел" || store.IterParent(out parentIter,parentIter)))
 			{	// Add Row As New Child
-				store.AppendValues(parentIter,_v1,_v2,_v3,"...");
+				store.AppendValues(parentIter,_name,_comment,_definition,"...");
 			}
 			else
 			{	// Opps No Selection, Or A Top-Level Row
-				store.AppendValues(_v1,_v2,_v3,"...");
+				store.AppendValues(_name,_comment,_definition,"...");
 			}
 			updatePath();
 		}
@@ -91,12 +91,12 @@ namespace tableDef
 				// Remove Id from clipboard
 				str=str.Replace("[tbl]","");
 				// New Value
-				string[] array=str.Split('&');
+				string[] fields=str.Split('&');
 				
 				// Only the first three fields are used; column 3 is recomputed by updatePath.
 				// Empty clipboard text or fewer than three fields throws, and the catch drops the
 				// paste.
-				addRow(array[0],array[1],array[2]);
+				addRow(fields[0],fields[1],fields[2]);
 				updatePath();
 			}
 			catch
