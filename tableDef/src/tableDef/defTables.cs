@@ -367,12 +367,12 @@ public class defTables : Gtk.Dialog
 				// last match wins.
 				int ac = 0;
 			
-				string test = (string)store.GetValue(it,3);
+				string type = (string)store.GetValue(it,3);
                 for (int i = 0; i < combobox1.Model.IterNChildren(); i++)
                 { 
                     Gtk.TreeIter cit; 
                     combobox1.Model.IterNthChild(out cit, i); 
-                    if ( (string)combobox1.Model.GetValue(cit,0) == test)  
+                    if ( (string)combobox1.Model.GetValue(cit,0) == type)  
                         ac = i; 
                 }
 				
