@@ -323,28 +323,28 @@ namespace tableEdit
                 // catch.
                 if (!store.IterChildren(out _chil, _iter)) //Раздел няма ципчета - значи е позиция
                 {
-                    string _sw0 = ((string)store.GetValue(_iter, 43)).Split('@')[0];
-                    string _sw1 = ((string)store.GetValue(_iter, 43)).Split('@')[1];
-                    string _sw2 = ((string)store.GetValue(_iter, 43)).Split('@')[2];
-                    string[] _sw1s = _sw1.Split('$');
-                    for (int _iSw = 0; _iSw < _sw1s.Length; _iSw++)
+                    string _basis = ((string)store.GetValue(_iter, 43)).Split('@')[0];
+                    string _resources = ((string)store.GetValue(_iter, 43)).Split('@')[1];
+                    string _dopalnitelni = ((string)store.GetValue(_iter, 43)).Split('@')[2];
+                    string[] _entries = _resources.Split('$');
+                    for (int _i = 0; _i < _entries.Length; _i++)
                     {
-                        string[] _sw1is = _sw1s[_iSw].Split('^');
+                        string[] _fields = _entries[_i].Split('^');
                         // A resource entry is '^'-separated, and fields 0, 1, 2 and 5 must all
                         // match before they are replaced. Other fields stay as they are. Entries
                         // in the list are separated by '$'.
-                        if (SHF01 == _sw1is[0] && NME01 == _sw1is[1] && MKA01 == _sw1is[2] && EDC01 == _sw1is[5])
+                        if (SHF01 == _fields[0] && NME01 == _fields[1] && MKA01 == _fields[2] && EDC01 == _fields[5])
                         {
-                            _sw1is[0] = SHF02;
-                            _sw1is[1] = NME02;
-                            _sw1is[2] = MKA02;
-                            _sw1is[5] = EDC02;
-                            _sw1s[_iSw] = String.Join("^", _sw1is);
+                            _fields[0] = SHF02;
+                            _fields[1] = NME02;
+                            _fields[2] = MKA02;
+                            _fields[5] = EDC02;
+                            _entries[_i] = String.Join("^", _fields);
                         }
                     }
-                    _sw1 = String.Join("$", _sw1s);
+                    _resources = String.Join("$", _entries);
                     // Any '@' parts after index 2 are dropped when the value is rebuilt.
-                    store.SetValue(_iter, 43, _sw0 + "@" + _sw1 + "@" + _sw2);
+                    store.SetValue(_iter, 43, _basis + "@" + _resources + "@" + _dopalnitelni);
                     return;
                 }
 
@@ -373,26 +373,26 @@ namespace tableEdit
             {
             }
         }
-        public void _replaceDopalnitelni(String _trd, String _mtr, String _mhn, String _usl, TreeIter _INDEX)
+        public void _replaceDopalnitelni(String _trd, String _mtr, String _mhn, String _usl, TreeIter _iter)
         {
             try
             {
 
                 TreeIter _chil;
-                if (!store.IterChildren(out _chil, _INDEX)) //Раздел няма ципчета - значи е позиция
+                if (!store.IterChildren(out _chil, _iter)) //Раздел няма ципчета - значи е позиция
                 {
                     // Part 2 holds four '|' values in the order labour, materials, machinery,
                     // services. With fewer than four values the assignment throws and the item is
                     // left unchanged.
-                    string[] _froAtr = ((string)store.GetValue(_INDEX, 43)).Split('@')[2].Split('|');
-                    string _sw1 = ((string)store.GetValue(_INDEX, 43)).Split('@')[1];
-                    string _sw0 = ((string)store.GetValue(_INDEX, 43)).Split('@')[0];
+                    string[] _dopValues = ((string)store.GetValue(_iter, 43)).Split('@')[2].Split('|');
+                    string _resources = ((string)store.GetValue(_iter, 43)).Split('@')[1];
+                    string _basis = ((string)store.GetValue(_iter, 43)).Split('@')[0];
                     // A "-" argument means keep the existing value for that slot.
-                    if (_trd != "-") _froAtr[0] = _trd;
-                    if (_mtr != "-") _froAtr[1] = _mtr;
-                    if (_mhn != "-") _froAtr[2] = _mhn;
-                    if (_usl != "-") _froAtr[3] = _usl;
-                    store.SetValue(_INDEX, 43, _sw0 + "@" + _sw1 + "@" + String.Join("|", _froAtr));
+                    if (_trd != "-") _dopValues[0] = _trd;
+                    if (_mtr != "-") _dopValues[1] = _mtr;
+                    if (_mhn != "-") _dopValues[2] = _mhn;
+                    if (_usl != "-") _dopValues[3] = _usl;
+                    store.SetValue(_iter, 43, _basis + "@" + _resources + "@" + String.Join("|", _dopValues));
                     return;
                 }
                 do
