@@ -328,7 +328,7 @@ namespace tableDef
 		{
 			edit.addRow();
 		}
-		// клонира реда
+		// нов раздел
 		protected virtual void OnButton53Clicked (object sender, System.EventArgs e)
 		{
 			edit.addClone();
