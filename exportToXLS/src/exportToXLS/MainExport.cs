@@ -126,8 +126,8 @@ namespace exportToXLS
 
 		protected virtual void Build ()
 		{
-			// Widget construction must start after GuiBootstrap.Initialize.
-			GuiBootstrap.Initialize (this);
+			// Widget construction must start after Stetic.Gui.Initialize.
+			Stetic.Gui.Initialize (this);
 			this.Name = "exportToXLS.MainExport";
 			this.Title = Mono.Unix.Catalog.GetString ("Експортиране на основна таблица в Excel");
 			// The window icon and the header image both use the fallback loader, so a missing

@@ -1,4 +1,6 @@
-internal class GuiBootstrap
+namespace Stetic;
+
+internal class Gui
 {
 	/// <summary>
 	/// Set only once; later calls do nothing.
