@@ -34,7 +34,7 @@ namespace exportToXLS
 			{
 				// -5 is the dialog's OK response; any other result closes the dialog without
 				// writing a file.
-				if((int)(_export.Run()) == -5)
+				if(_export.Run() == (int)ResponseType.Ok)
 				{
 					author = _export.author;
 					title = _export.title;
