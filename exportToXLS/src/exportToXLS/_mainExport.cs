@@ -452,8 +452,7 @@ namespace exportToXLS
 		/// </summary>
 		public int getColumCount( string _patern )
 		{
-			string[] patterns = _patern.Split('@')[1].Split('&')[0].Split('$');
-			return patterns.Length;
+			return _patern.Split('@')[1].Split('&')[0].Split('$').Length;
 		}
 		
 		/// <summary>
@@ -519,9 +518,7 @@ namespace exportToXLS
 		/// </summary>
 		public string getColumName( string pattern, int index )
 		{
-			string inner = "";
-			inner = pattern.Split('&')[2].Split('@')[1].Split('$')[index].Split('^')[0];
-			return inner;
+			return pattern.Split('&')[2].Split('@')[1].Split('$')[index].Split('^')[0];
 		}
 		
 		public void finish( bool _exec )
