@@ -184,8 +184,8 @@ namespace exportToXLS
 
 		public void finish()
 		{
-			// The ".xls" extension is always appended, so a file name typed with it ends up as
-			// "name.xls.xls".
+			// The ".xls" extension is always appended; MainExport has already stripped it from
+			// the typed file name.
 			book.Save(System.IO.Path.Combine(path, fileName + ".xls"));
 
 			if(execute)
