@@ -258,7 +258,7 @@ namespace IOLib
 			                              , FileChooserAction.Save, "Отмяна", ResponseType.Cancel, "Запис", ResponseType.Accept);
 			var FilterProject = new FileFilter();
 			FilterProject.Name = _i.programName + " файлове";
-			FilterProject.AddPattern("*.efo");
+			FilterProject.AddPattern("*" + _s.fileExtension);
 
 			var FilterAll = new FileFilter();
 			FilterAll.Name = "Всички файлове";
