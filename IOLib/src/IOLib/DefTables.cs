@@ -135,14 +135,14 @@ namespace IOLib
 				{
 					string _b = _data[i];
 					string[] _bid = _b.Split('\t');
-					string tmp0 =_bid[3];
-					if(!tmp0.Contains(":"))
+					string _path =_bid[3];
+					if(!_path.Contains(":"))
 						_store.AppendValues(_bid[0],_bid[1], _bid[2], _bid[3]);
 					else
 					{
 						// The parent path is the row's own path with its last index removed, e.g.
 						// "2:1" gives "2".
-						TreePath tp = new TreePath(tmp0);
+						TreePath tp = new TreePath(_path);
 						tp.Up();
 						TreeIter iter;
 						_store.GetIter(out iter, tp);
