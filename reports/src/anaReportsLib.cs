@@ -184,7 +184,7 @@ namespace reports
 						// Ако редът принадлежи на избраният от потребителя вид дадени {'trd'|'mtr'|'mhn'}
 						if(_splitAna[i].Split('^')[7] == type)
 						{
-						_report.AppendValues(id, name, shi, shortName, measureUnits, _dopPercent, konsumaan.ToString(), _eCenaSPeI, _Ecc, _Eopc, _Eocc, kolichina, edinichnaCena, dopInEdc, dopPriceInEdc, id_sum);
+						_report.AppendValues(id, name, shi, shortName, measureUnits, _dopPercent, konsumaan, _eCenaSPeI, _Ecc, _Eopc, _Eocc, kolichina, edinichnaCena, dopInEdc, dopPriceInEdc, id_sum);
 						countRows++;
 						}
 						
@@ -426,8 +426,7 @@ namespace reports
 				
 				if(results != "" )
 				{
-					results = results.TrimEnd(';');
-					return results;
+					return results.TrimEnd(';');
 				}
 			}
 			catch

@@ -138,8 +138,7 @@ namespace reports
 				string _res = "";
 				if (!_store.IterChildren(out _childRow, _row))
 				{
-					_res = getFromIter (_row);
-					return _res;
+					return getFromIter (_row);
 				}
 				do {
 					_res = _res + 
