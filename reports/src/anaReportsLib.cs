@@ -146,8 +146,7 @@ namespace reports
 						
 						// Line amount is field 3 times field 4 times the item quantity from store
 						// column 6, e.g. 2 × 0.5 × 10 = 10.
-						double _m1 = (_lib.GetDouble(_splitAna[i].Split('^')[3])*_lib.GetDouble(_splitAna[i].Split('^')[4]))*_konsumaan;
-						string konsumaan = _lib.formatString(_m1.ToString(), 2);
+						string konsumaan = _lib.formatString(((_lib.GetDouble(_splitAna[i].Split('^')[3])*_lib.GetDouble(_splitAna[i].Split('^')[4]))*_konsumaan).ToString(), 2);
 						
 						string _dopPercent = "";
 						// Only these four type codes pick an overhead percent; any other type
@@ -160,15 +159,12 @@ namespace reports
 						
 						// Получаваме количеството ...
 						string kolichina = _lib.formatString(_lib.GetDouble(_splitAna[i].Split('^')[5]).ToString(), 2);
-						double _m2 = _lib.GetDouble(kolichina) * _lib.GetDouble( konsumaan);
-						string edinichnaCena = _lib.formatString(_m2.ToString(), 2);
+						string edinichnaCena = _lib.formatString((_lib.GetDouble(kolichina) * _lib.GetDouble( konsumaan)).ToString(), 2);
 						// Overhead per unit is price × percent / 100, e.g. price 12.50 with 8%
 						// gives 1.00.
-						double _m3 = _lib.GetDouble(kolichina) * _lib.GetDouble(_dopPercent) / 100;
-						string dopInEdc = _lib.formatString(_m3.ToString(), 2);
+						string dopInEdc = _lib.formatString((_lib.GetDouble(kolichina) * _lib.GetDouble(_dopPercent) / 100).ToString(), 2);
 						
-						double _m4 = _lib.GetDouble(dopInEdc) * _lib.GetDouble(konsumaan);
-						string dopPriceInEdc = _lib.formatString(_m4.ToString(), 2);
+						string dopPriceInEdc = _lib.formatString((_lib.GetDouble(dopInEdc) * _lib.GetDouble(konsumaan)).ToString(), 2);
 						
 						// Merge key for recap: code, name, unit and unit price. The same resource
 						// at two prices stays as two rows.
