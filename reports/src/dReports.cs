@@ -77,12 +77,12 @@ namespace reports
 		/// Active values set inside Build therefore raise no handlers, while the ones set at the
 		/// end of this constructor do.
 		/// </summary>
-		public dReports(Gtk.TreeStore _repStore,Gtk.TreeStore store,string _t)
+		public dReports(Gtk.TreeStore _repStore,Gtk.TreeStore store,string type)
 		{
             this.Build ();
             repStore = _repStore;
             _store = store;
-            _type = _t;
+            _type = type;
 
             // Only these four codes get a specific title. Any other value keeps the generic
             // "Справка" title set in Build and is still passed on to collectReportTable and
