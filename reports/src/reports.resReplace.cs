@@ -71,12 +71,12 @@ namespace reports
 			// Internal child reports.resReplace.VBox
 			global::Gtk.VBox w1 = this.VBox;
 			w1.Name = "dialog1_VBox";
-			w1.BorderWidth = ((uint)(2));
+			w1.BorderWidth = 2;
 			// Container child dialog1_VBox.Gtk.Box+BoxChild
 			this.vbox1 = new global::Gtk.VBox ();
 			this.vbox1.Name = "vbox1";
 			this.vbox1.Spacing = 6;
-			this.vbox1.BorderWidth = ((uint)(6));
+			this.vbox1.BorderWidth = 6;
 			// Container child vbox1.Gtk.Box+BoxChild
 			this.hbox1 = new global::Gtk.HBox ();
 			this.hbox1.Name = "hbox1";
@@ -112,10 +112,10 @@ namespace reports
 			w5.Expand = false;
 			w5.Fill = false;
 			// Container child vbox1.Gtk.Box+BoxChild
-			this.table1 = new global::Gtk.Table (((uint)(3)), ((uint)(5)), false);
+			this.table1 = new global::Gtk.Table (3, 5, false);
 			this.table1.Name = "table1";
-			this.table1.RowSpacing = ((uint)(6));
-			this.table1.ColumnSpacing = ((uint)(6));
+			this.table1.RowSpacing = 6;
+			this.table1.ColumnSpacing = 6;
 			this.label2 = CreateLabel ("label2", global::Mono.Unix.Catalog.GetString ("Шифър"));
 			Attach (this.label2, 0, 1);
 			this.label3 = CreateLabel ("label3", global::Mono.Unix.Catalog.GetString ("Име"));
@@ -156,7 +156,7 @@ namespace reports
 			global::Gtk.HButtonBox w8 = this.ActionArea;
 			w8.Name = "dialog1_ActionArea";
 			w8.Spacing = 10;
-			w8.BorderWidth = ((uint)(5));
+			w8.BorderWidth = 5;
 			w8.LayoutStyle = global::Gtk.ButtonBoxStyle.End;
 			// Container child dialog1_ActionArea.Gtk.ButtonBox+ButtonBoxChild
 			this.buttonCancel = new global::Gtk.Button ();
