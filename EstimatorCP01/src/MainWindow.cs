@@ -305,10 +305,10 @@ public partial class MainWindow: Gtk.Window
 		
 		store.GetIter (out iter, new TreePath (args.Path));
 		
-		string temp = _v.cleanString(args.NewText);
-		if(temp.Length>0)
+		string name = _v.cleanString(args.NewText);
+		if(name.Length>0)
 		{
-		store.SetValue (iter, 4, temp);
+		store.SetValue (iter, 4, name);
 		_io.file.editStatus(true);
 		}
 		
