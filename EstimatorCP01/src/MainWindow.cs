@@ -370,10 +370,9 @@ public partial class MainWindow: Gtk.Window
 		
 		if(auto == true){
 		// An empty saved source loads nothing, and the widget's own state is used.
-		string alias = "";
-		alias = (string)store.GetValue(_it, 43);
-		if(alias != "")
-		tw.setSource(alias);
+		string source = (string)store.GetValue(_it, 43);
+		if(source != "")
+		tw.setSource(source);
 		}
 		
 		// refresh runs before trd, mtr and the other per-unit values are read below.
