@@ -1053,14 +1053,14 @@ public partial class MainWindow: Gtk.Window
 	{
 	//МАРЖ Задаване
 		
-		profitDialog list = new profitDialog(profitDefiniton);
+		profitDialog dialog = new profitDialog(profitDefiniton);
 		
 		try{
-			if ((ResponseType)list.Run () == ResponseType.Ok)
+			if ((ResponseType)dialog.Run () == ResponseType.Ok)
 			{
-				profitDefiniton = list.profitDefiniton;
+				profitDefiniton = dialog.profitDefiniton;
 			}
-			list.Destroy();
+			dialog.Destroy();
 			
 			_io.file.editStatus(true);
 			
@@ -1069,7 +1069,7 @@ public partial class MainWindow: Gtk.Window
 			_io.file.editStatus(true);
 			
 		} catch{
-			list.Destroy();
+			dialog.Destroy();
 			
 			_io.file.editStatus(true);
 			
@@ -1342,9 +1342,9 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 		// resource changes prices.
 		calc.fullUpdate(profitDefiniton);
 		
-		dReplace list = new dReplace(store, treeview3, this);
-		list.Run();
-		list.Destroy();
+		dReplace dialog = new dReplace(store, treeview3, this);
+		dialog.Run();
+		dialog.Destroy();
 		calc.fullUpdate(profitDefiniton);
 		_io.file.editStatus(true);
 	}
@@ -1364,12 +1364,12 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 	{
 		// The numbering model is taken whatever the dialog returned, and the tree is then
 		// recalculated, renumbered and marked edited.
-		dNumeration list = new dNumeration(numberDefinition);
-		list.Run();
+		dNumeration dialog = new dNumeration(numberDefinition);
+		dialog.Run();
 		
-		numberDefinition = list.model;
+		numberDefinition = dialog.model;
 		
-		list.Destroy();
+		dialog.Destroy();
 		calc.fullUpdate(profitDefiniton);
 		_edit.pathRefresh(numberDefinition);
 		_io.file.editStatus(true);
@@ -1401,21 +1401,21 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 	protected virtual void OnAction35Activated (object sender, System.EventArgs e)
 	{
 		// Descriptive fields change only on OK. The dialog is destroyed on every path.
-		dInfo list = new dInfo(projName, projType, projRZP, projDesc, projVaz, projAuth);
+		dInfo dialog = new dInfo(projName, projType, projRZP, projDesc, projVaz, projAuth);
 		try{
-			if ((ResponseType)list.Run () == ResponseType.Ok)
+			if ((ResponseType)dialog.Run () == ResponseType.Ok)
 			{
-				projName = list.projName;
-				projType = list.projType;
-				projRZP = list.projRZP;
-				projDesc = list.projDesc;
-				projVaz = list.projVaz;
-				projAuth = list.projAuth;
+				projName = dialog.projName;
+				projType = dialog.projType;
+				projRZP = dialog.projRZP;
+				projDesc = dialog.projDesc;
+				projVaz = dialog.projVaz;
+				projAuth = dialog.projAuth;
 				_io.file.editStatus(true);
 			}
-			list.Destroy();
+			dialog.Destroy();
 		} catch{
-			list.Destroy();
+			dialog.Destroy();
 		}
 	}
 	
@@ -1426,20 +1426,20 @@ protected virtual void OnAction19Activated (object sender, System.EventArgs e)
 	/// </summary>
 	protected virtual void OnJumpToAction2Activated (object sender, System.EventArgs e)
 	{
-		dDopDef list = new dDopDef(additionalDefiniton);
+		dDopDef dialog = new dDopDef(additionalDefiniton);
 		try{
-			if ((ResponseType)list.Run () == ResponseType.Ok)
+			if ((ResponseType)dialog.Run () == ResponseType.Ok)
 			{
 				
-				_edit.replaceDopalnitelni(list.trd, list.mtr, list.mhn, list.usl);
+				_edit.replaceDopalnitelni(dialog.trd, dialog.mtr, dialog.mhn, dialog.usl);
 				
 				
-				additionalDefiniton = list.dop;
+				additionalDefiniton = dialog.dop;
 				_io.file.editStatus(true);
 			}
-			list.Destroy();
+			dialog.Destroy();
 		} catch{
-			list.Destroy();
+			dialog.Destroy();
 		}
 	}
 	
