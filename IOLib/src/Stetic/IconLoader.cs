@@ -11,9 +11,9 @@ namespace Stetic {
     	/// </summary>
     	public static Gdk.Pixbuf LoadIcon (Widget widget, string name, IconSize size)
     	{
-      		Pixbuf val = widget.RenderIcon (name, size, null);
-      		if (val != null)
-        		return val;
+      		Pixbuf icon = widget.RenderIcon (name, size, null);
+      		if (icon != null)
+        		return icon;
       		int w;
       		int h;
       		Gtk.Icon.SizeLookup (size, out w, out h);

@@ -1,16 +1,17 @@
-namespace Stetic;
-
-internal class Gui
+namespace Stetic
 {
-	/// <summary>
-	/// Set only once; later calls do nothing.
-	/// </summary>
-	private static bool initialized = false;
-	
-	internal static void Initialize (Gtk.Widget iconRenderer)
+	internal class Gui
 	{
-		if (!initialized) {
-			initialized = true;
+		/// <summary>
+		/// Set only once; later calls do nothing.
+		/// </summary>
+		private static bool initialized = false;
+	
+		internal static void Initialize (Gtk.Widget iconRenderer)
+		{
+			if (!initialized) {
+				initialized = true;
+			}
 		}
 	}
 }
