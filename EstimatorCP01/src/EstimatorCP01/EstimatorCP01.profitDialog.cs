@@ -290,9 +290,7 @@ namespace EstimatorCP01
 			this.buttonCancel.UseStock = true;
 			this.buttonCancel.UseUnderline = true;
 			this.buttonCancel.Label = "gtk-cancel";
-			// -6 and -5 are the Gtk ResponseType values for Cancel and Ok. OnResponse receives
-			// them in args.ResponseId.
-			this.AddActionWidget (this.buttonCancel, -6);
+			this.AddActionWidget (this.buttonCancel, global::Gtk.ResponseType.Cancel);
 			global::Gtk.ButtonBox.ButtonBoxChild w6 = ((global::Gtk.ButtonBox.ButtonBoxChild)(w5 [this.buttonCancel]));
 			w6.Expand = false;
 			w6.Fill = false;
@@ -304,7 +302,7 @@ namespace EstimatorCP01
 			this.buttonOk.UseStock = true;
 			this.buttonOk.UseUnderline = true;
 			this.buttonOk.Label = "gtk-ok";
-			this.AddActionWidget (this.buttonOk, -5);
+			this.AddActionWidget (this.buttonOk, global::Gtk.ResponseType.Ok);
 			global::Gtk.ButtonBox.ButtonBoxChild w7 = ((global::Gtk.ButtonBox.ButtonBoxChild)(w5 [this.buttonOk]));
 			// Position 1 places Ok after Cancel, and the End layout style pushes both to the
 			// right.

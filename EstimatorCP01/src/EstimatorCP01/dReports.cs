@@ -1267,8 +1267,7 @@ this.defReport=new _defineReport(store,treeview1);
 		this.buttonCancel.UseStock = true;
 		this.buttonCancel.UseUnderline = true;
 		this.buttonCancel.Label = "gtk-close";
-		// -7 is ResponseType.Close.
-		this.AddActionWidget (this.buttonCancel, -7);
+		this.AddActionWidget (this.buttonCancel, Gtk.ResponseType.Close);
 		Gtk.ButtonBox.ButtonBoxChild w118 = ((Gtk.ButtonBox.ButtonBoxChild)(w117 [this.buttonCancel]));
 		w118.Expand = false;
 		w118.Fill = false;
