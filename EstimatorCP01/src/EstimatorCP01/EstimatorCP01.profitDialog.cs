@@ -118,12 +118,12 @@ namespace EstimatorCP01
 			// Internal child EstimatorCP01.profitDialog.VBox
 			global::Gtk.VBox w1 = this.VBox;
 			w1.Name = "dialog1_VBox";
-			w1.BorderWidth = ((uint)(2));
+			w1.BorderWidth = 2;
 			// Container child dialog1_VBox.Gtk.Box+BoxChild
 			this.vbox5 = new global::Gtk.VBox ();
 			this.vbox5.Name = "vbox5";
 			this.vbox5.Spacing = 6;
-			this.vbox5.BorderWidth = ((uint)(6));
+			this.vbox5.BorderWidth = 6;
 			// Container child vbox5.Gtk.Box+BoxChild
 			this.hbox1 = new global::Gtk.HBox ();
 			this.hbox1.Name = "hbox1";
@@ -280,7 +280,7 @@ namespace EstimatorCP01
 			global::Gtk.HButtonBox w5 = this.ActionArea;
 			w5.Name = "dialog1_ActionArea";
 			w5.Spacing = 10;
-			w5.BorderWidth = ((uint)(5));
+			w5.BorderWidth = 5;
 			w5.LayoutStyle = global::Gtk.ButtonBoxStyle.End;
 			// Container child dialog1_ActionArea.Gtk.ButtonBox+ButtonBoxChild
 			this.buttonCancel = new global::Gtk.Button ();
