@@ -158,14 +158,14 @@ this.defReport=new _defineReport(store,treeview1);
 			TreeIter it;
 		// Column 43 holds the row's packed record. A section row ("раздел") carries no resources
 		// but its children are still visited.
-		string type=(string)parentStore.GetValue(_it, 43);
+		string record=(string)parentStore.GetValue(_it, 43);
 		// Column 6 is the multiplier applied to every resource amount of this row.
 		string shkala=(string)parentStore.GetValue(_it, 6);
-		if(type!="раздел")
+		if(record!="раздел")
 		{
 			// Field 1 of the '@' record is the resource list. It holds a single resource, or
 			// several joined by '$'.
-			string allN=type.Split('@')[1];
+			string allN=record.Split('@')[1];
 			string[] allL=new string[0];
 				if(allN.Contains("$"))
 				{
@@ -182,19 +182,19 @@ this.defReport=new _defineReport(store,treeview1);
 				string sh="";
 				if(tp=="trd")
 				{
-					sh=type.Split('@')[2].Split('|')[0];
+					sh=record.Split('@')[2].Split('|')[0];
 				}
 				if(tp=="mtr")
 				{
-					sh=type.Split('@')[2].Split('|')[1];
+					sh=record.Split('@')[2].Split('|')[1];
 				}
 				if(tp=="mhn")
 				{
-					sh=type.Split('@')[2].Split('|')[2];
+					sh=record.Split('@')[2].Split('|')[2];
 				}
 				if(tp=="usl")
 				{
-					sh=type.Split('@')[2].Split('|')[3];
+					sh=record.Split('@')[2].Split('|')[3];
 				}
 				// Each resource is a '^'-separated list: 0 code, 1 name, 2 unit, 3 quantity, 5
 				// unit price, 6 amount, 7 type code. Fewer than 8 parts throws and ends this
