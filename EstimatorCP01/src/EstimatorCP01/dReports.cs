@@ -265,7 +265,6 @@ this.defReport=new _defineReport(store,treeview1);
 	/// </summary>
 	public int find(string _shifar, string _name,string _mka,string _edc)
 	{
-		bool flag=false;
 		int res=-1;
 		try
 		{
@@ -282,7 +281,6 @@ this.defReport=new _defineReport(store,treeview1);
 				name=(string)store.GetValue (it,1);
 				mka=(string)store.GetValue (it,2);
 				edc=(string)store.GetValue (it,4);
-				flag=flag||(shifar==_shifar&&name==_name&&mka==_mka&&edc==_edc);
 				if(shifar==_shifar&&name==_name&&mka==_mka&&edc==_edc)res=i;
 
 			}
@@ -1350,7 +1348,6 @@ this.defReport=new _defineReport(store,treeview1);
 		private void RenderPrice(TreeViewColumn column, CellRenderer cell,     
 		                         TreeModel model, TreeIter iter)     
 		{     
-			string type = (string) model.GetValue(iter,1);
 			// With both check modes off the cell goes back to its own colours.
 			(cell as Gtk.CellRendererText).Foreground = null;
 			(cell as Gtk.CellRendererText).CellBackground = null;
@@ -1393,7 +1390,6 @@ this.defReport=new _defineReport(store,treeview1);
 		private void RenderShifar(TreeViewColumn column, CellRenderer cell,     
 		                          TreeModel model, TreeIter iter)     
 		{     
-			string type = (string) model.GetValue(iter,1);
 			// With both check modes off the cell goes back to its own colours.
 			(cell as Gtk.CellRendererText).Foreground = null;
 			(cell as Gtk.CellRendererText).CellBackground = null;
@@ -1434,7 +1430,6 @@ this.defReport=new _defineReport(store,treeview1);
 		private void RenderName(TreeViewColumn column, CellRenderer cell,     
 		                        TreeModel model, TreeIter iter)     
 		{     
-			string type = (string) model.GetValue(iter,1);
 			// With both check modes off the cell goes back to its own colours.
 			(cell as Gtk.CellRendererText).Foreground = null;
 			(cell as Gtk.CellRendererText).CellBackground = null;
