@@ -508,17 +508,13 @@ namespace EstimatorCP01
 			    // A line counts towards a group only by its type column (index 7), not by the
 			    // parent row it sits under. A line whose type is not exactly "trd", "mtr", "mhn"
 			    // or "usl" still gets its own total but adds to no group sum.
-			    bool itr = type == "trd";
 			    		// Norm hours are the sum of the rate column of labour lines only, without
 			    		// multiplying by quantity: two labour lines with rates 1.5 and 2 give 3.5
 			    		// whatever their quantities.
-			    		if(itr)	{Trd += Sum; Nvr += RN;}
-			    itr = type == "mtr";
-			    		if(itr){Mtr += Sum;}
-			    itr = type == "mhn";
-			    		if(itr){Mhn += Sum;}
-			    itr = type == "usl";
-			    		if(itr){Usl += Sum;}
+			    		if(type == "trd")	{Trd += Sum; Nvr += RN;}
+			    		if(type == "mtr"){Mtr += Sum;}
+			    		if(type == "mhn"){Mhn += Sum;}
+			    		if(type == "usl"){Usl += Sum;}
 			    		
 				}
 	
