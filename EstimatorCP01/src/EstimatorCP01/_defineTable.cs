@@ -537,30 +537,30 @@ namespace EstimatorCP01
 			// model sets to 10, so a labour sum of 1200 gives 10 / 100 × 1200 = 120.
 			store.SetValue(iter,5, _v.formatString(Trd.ToString(),2));
 
-			double A = _v.GetDouble((string)store.GetValue(iter,3));
-			prTrd = A / 100 * Trd; 
+			double pctTrd = _v.GetDouble((string)store.GetValue(iter,3));
+			prTrd = pctTrd / 100 * Trd; 
 			
 			
 			store.SetValue(iter,6, _v.formatString(prTrd.ToString(), 2));
 			
 			store.IterNthChild(out iter, it,1);
 			store.SetValue(iter,5, _v.formatString(Mtr.ToString(),2));
-			double B = _v.GetDouble((string)store.GetValue(iter,3));
-			prMtr = B / 100 * Mtr; 
+			double pctMtr = _v.GetDouble((string)store.GetValue(iter,3));
+			prMtr = pctMtr / 100 * Mtr; 
 			
 			store.SetValue(iter,6, _v.formatString(prMtr.ToString(), 2));
 			
 			store.IterNthChild(out iter, it,2);
 			store.SetValue(iter,5, _v.formatString(Mhn.ToString(),2));
-			double C = _v.GetDouble((string)store.GetValue(iter,3));
-			prMhn = C / 100 * Mhn; 
+			double pctMhn = _v.GetDouble((string)store.GetValue(iter,3));
+			prMhn = pctMhn / 100 * Mhn; 
 			
 			store.SetValue(iter,6, _v.formatString(prMhn.ToString(), 2));
 			
 			store.IterNthChild(out iter, it,3);
 			store.SetValue(iter,5, _v.formatString(Usl.ToString(),2));
-			double D = _v.GetDouble((string)store.GetValue(iter,3));
-			prUsl = D / 100 * Usl; 
+			double pctUsl = _v.GetDouble((string)store.GetValue(iter,3));
+			prUsl = pctUsl / 100 * Usl; 
 			
 			store.SetValue(iter,6, _v.formatString(prUsl.ToString(), 2));
 			
