@@ -192,14 +192,14 @@ namespace EstimatorCP01
 		void RenderKlon (TreeViewColumn column, CellRenderer cell, TreeModel model, TreeIter iter)
 		{
 			
-			string shift = (string)model.GetValue (iter, 1);
+			string opisanie = (string)model.GetValue (iter, 1);
 								
-			if (shift == "Труд"
-			    || shift == "Материали"
-			    || shift == "Механизация"
-			    || shift == "Услуги"
-			    || shift == "Допълнителни разходи"
-			    || shift == "Едицинична цена") {
+			if (opisanie == "Труд"
+			    || opisanie == "Материали"
+			    || opisanie == "Механизация"
+			    || opisanie == "Услуги"
+			    || opisanie == "Допълнителни разходи"
+			    || opisanie == "Едицинична цена") {
 				
 				(cell as CellRendererText).Weight = 700;
 				(cell as CellRendererText).CellBackground = "#D1D1D1";
@@ -209,20 +209,20 @@ namespace EstimatorCP01
 				(cell as CellRendererText).CellBackground = "White";
 			}
 			
-			(cell as CellRendererText).Text = shift;
+			(cell as CellRendererText).Text = opisanie;
 		
 		}
 		void RenderRN (TreeViewColumn column, CellRenderer cell, TreeModel model, TreeIter iter)
 		{
-			string shift = (string)model.GetValue (iter, 1);
+			string opisanie = (string)model.GetValue (iter, 1);
 			string cel   = (string)model.GetValue (iter, 3);
 			
-			if (shift == "Труд"
-			    || shift == "Материали"
-			    || shift == "Механизация"
-			    || shift == "Услуги"
-			    || shift == "Допълнителни разходи"
-			    || shift == "Едицинична цена") {
+			if (opisanie == "Труд"
+			    || opisanie == "Материали"
+			    || opisanie == "Механизация"
+			    || opisanie == "Услуги"
+			    || opisanie == "Допълнителни разходи"
+			    || opisanie == "Едицинична цена") {
 				
 				(cell as CellRendererText).Weight = 700;
 				(cell as CellRendererText).CellBackground = "#D1D1D1";
@@ -236,15 +236,15 @@ namespace EstimatorCP01
 		}
 		void RenderSum (TreeViewColumn column, CellRenderer cell, TreeModel model, TreeIter iter)
 		{
-			string shift = (string)model.GetValue (iter, 1);
+			string opisanie = (string)model.GetValue (iter, 1);
 			string cel   = (string)model.GetValue (iter, 6);
 			
-			if (shift == "Труд"
-			    || shift == "Материали"
-			    || shift == "Механизация"
-			    || shift == "Услуги"
-			    || shift == "Допълнителни разходи"
-			    || shift == "Едицинична цена") {
+			if (opisanie == "Труд"
+			    || opisanie == "Материали"
+			    || opisanie == "Механизация"
+			    || opisanie == "Услуги"
+			    || opisanie == "Допълнителни разходи"
+			    || opisanie == "Едицинична цена") {
 				
 				(cell as CellRendererText).Weight = 700;
 				(cell as CellRendererText).CellBackground = "#D1D1D1";
@@ -257,14 +257,14 @@ namespace EstimatorCP01
 			(cell as CellRendererText).Text = cel;
 		}
 		void _render(TreeViewColumn column, CellRenderer cell, TreeModel model, TreeIter iter){
-			string shift = (string)model.GetValue (iter, 1);
+			string opisanie = (string)model.GetValue (iter, 1);
 								
-			if (shift == "Труд"
-			    || shift == "Материали"
-			    || shift == "Механизация"
-			    || shift == "Услуги"
-			    || shift == "Допълнителни разходи"
-			    || shift == "Едицинична цена") {
+			if (opisanie == "Труд"
+			    || opisanie == "Материали"
+			    || opisanie == "Механизация"
+			    || opisanie == "Услуги"
+			    || opisanie == "Допълнителни разходи"
+			    || opisanie == "Едицинична цена") {
 				
 				(cell as CellRendererText).Weight = 700;
 				(cell as CellRendererText).CellBackground = "#D1D1D1";
