@@ -345,7 +345,7 @@ namespace EstimatorCP01
 			// arguments, and matches fixed rows by their exact description text. Renaming a fixed
 			// row in the model removes its edit protection and its bold style, so the labels in
 			// the model, the renderers and the handlers have to stay identical.
-			bool main = (string) store.GetValue(it, 1) != "Труд"
+			bool isLine = (string) store.GetValue(it, 1) != "Труд"
 			         && (string) store.GetValue(it, 1) != "Материали"
 			         && (string) store.GetValue(it, 1) != "Механизация"
 			         && (string) store.GetValue(it, 1) != "Услуги"
@@ -361,17 +361,17 @@ namespace EstimatorCP01
 			// Surcharge rows accept a new percentage in the rate column, formatted with no
 			// decimals, while ordinary lines keep four decimals. Header and unit-price rows take
 			// neither, and invalid numbers change nothing.
-			bool next = (string) store.GetValue(it, 1) == " - върху Труд"
+			bool isSurcharge = (string) store.GetValue(it, 1) == " - върху Труд"
 			            || (string) store.GetValue(it, 1) == " - върху Материали (ДСР)"
 			            || (string) store.GetValue(it, 1) == " - върху Механизация"
 			            || (string) store.GetValue(it, 1) == " - върху Услуги";
 
-			bool nem = main && _v.validateDouble(args.NewText);
-			if (nem) {
+			bool accepted = isLine && _v.validateDouble(args.NewText);
+			if (accepted) {
 				store.SetValue(it, 3, _v.formatString(_v.cleanString(args.NewText), 4));
 				}else {
-					nem = next && _v.validateDouble(args.NewText);
-					if(nem)
+					accepted = isSurcharge && _v.validateDouble(args.NewText);
+					if(accepted)
 					store.SetValue(it, 3, _v.formatString(_v.cleanString(args.NewText), 0));
 
 				}	
@@ -445,7 +445,7 @@ namespace EstimatorCP01
 			itt = new TreeIter();
 			tree.Selection.GetSelected(out itt);
 
-			bool main = (string) store.GetValue(itt, 1) != "Труд"
+			bool isLine = (string) store.GetValue(itt, 1) != "Труд"
 			            && (string) store.GetValue(itt, 1) != "Материали"
 			            && (string) store.GetValue(itt, 1) != "Механизация"
 			            && (string) store.GetValue(itt, 1) != "Услуги"
@@ -458,7 +458,7 @@ namespace EstimatorCP01
 			            && (string) store.GetValue(itt, 1) != " - преки разходи"
 			            && (string) store.GetValue(itt, 1) != " - допълнителни разходи";
 
-			if (main) store.SetValue(_it,6, _v.formatString(Sum.ToString(),2));
+			if (isLine) store.SetValue(_it,6, _v.formatString(Sum.ToString(),2));
 			
 		}
 
