@@ -442,7 +442,6 @@ namespace EstimatorCP01
 			 double Sum = RN * Kol * Price  ;
 
 			TreeIter itt;
-			itt = new TreeIter();
 			tree.Selection.GetSelected(out itt);
 
 			bool isLine = (string) store.GetValue(itt, 1) != "Труд"
