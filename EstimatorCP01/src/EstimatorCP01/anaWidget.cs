@@ -43,7 +43,7 @@ namespace EstimatorCP01
 		/// </summary>
 		Gtk.TreeStore store = new Gtk.TreeStore(
             typeof(string), typeof(string), typeof(string), typeof(string),   		            //0 код, 1 наименование, 2 ед.мярка, 3 к-во
-			typeof(string), typeof(string), typeof(string), typeof(string)); 					//4 ед-на цена, 5 коефициент, 6 цена, 7 тип ред
+			typeof(string), typeof(string), typeof(string), typeof(string)); 					//4 коефициент, 5 ед-на цена, 6 цена, 7 тип ред
 		
 		ValidationLib.myLib _v=new ValidationLib.myLib();
 		public string source = "";
