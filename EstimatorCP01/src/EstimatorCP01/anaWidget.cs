@@ -179,21 +179,21 @@ namespace EstimatorCP01
         public string getSource()
         {
 			try{
-			TreeIter x;
-			store.GetIterFirst(out x);
+			TreeIter group;
+			store.GetIterFirst(out group);
 			TreeIter i0;
 			string[] zapis = new string[] { "", "", "" };
             int i;
 
-            // Walks the first four top-level nodes in order. After the loop x points at node 4,
+            // Walks the first four top-level nodes in order. After the loop group points at node 4,
             // the indicator group that the next loop reads.
             for (i = 0; i < 4; i++)
             {
                 int l;
 
-                for (l = 0; l < store.IterNChildren(x); l++)
+                for (l = 0; l < store.IterNChildren(group); l++)
                 {
-                    store.IterNthChild(out i0, x, l);
+                    store.IterNthChild(out i0, group, l);
                     zapis[1] += store.GetValue(i0, 0) + "^";
                     zapis[1] += store.GetValue(i0, 1) + "^";
                     zapis[1] += store.GetValue(i0, 2) + "^";
@@ -204,14 +204,14 @@ namespace EstimatorCP01
                     zapis[1] += store.GetValue(i0, 7);
                     zapis[1] += "$";
                 }
-                store.IterNext(ref x);
+                store.IterNext(ref group);
             }
 
             // Writes column 3 of the four indicator children, which is the same column setSource
             // fills.
             for (i = 0; i < 4; i++)
             {
-                store.IterNthChild(out i0, x, i);
+                store.IterNthChild(out i0, group, i);
                 zapis[2] += store.GetValue(i0, 3) + "|";
             }
             zapis[0] = entry1.Text + "|" + entry2.Text;
