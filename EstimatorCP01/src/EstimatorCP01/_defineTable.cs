@@ -192,14 +192,14 @@ namespace EstimatorCP01
 		void RenderKlon (TreeViewColumn column, CellRenderer cell, TreeModel model, TreeIter iter)
 		{
 			
-			string shift = (string)model.GetValue (iter, 1);
+			string opisanie = (string)model.GetValue (iter, 1);
 								
-			if (shift == "Труд"
-			    || shift == "Материали"
-			    || shift == "Механизация"
-			    || shift == "Услуги"
-			    || shift == "Допълнителни разходи"
-			    || shift == "Едицинична цена") {
+			if (opisanie == "Труд"
+			    || opisanie == "Материали"
+			    || opisanie == "Механизация"
+			    || opisanie == "Услуги"
+			    || opisanie == "Допълнителни разходи"
+			    || opisanie == "Едицинична цена") {
 				
 				(cell as CellRendererText).Weight = 700;
 				(cell as CellRendererText).CellBackground = "#D1D1D1";
@@ -209,20 +209,20 @@ namespace EstimatorCP01
 				(cell as CellRendererText).CellBackground = "White";
 			}
 			
-			(cell as CellRendererText).Text = shift;
+			(cell as CellRendererText).Text = opisanie;
 		
 		}
 		void RenderRN (TreeViewColumn column, CellRenderer cell, TreeModel model, TreeIter iter)
 		{
-			string shift = (string)model.GetValue (iter, 1);
+			string opisanie = (string)model.GetValue (iter, 1);
 			string cel   = (string)model.GetValue (iter, 3);
 			
-			if (shift == "Труд"
-			    || shift == "Материали"
-			    || shift == "Механизация"
-			    || shift == "Услуги"
-			    || shift == "Допълнителни разходи"
-			    || shift == "Едицинична цена") {
+			if (opisanie == "Труд"
+			    || opisanie == "Материали"
+			    || opisanie == "Механизация"
+			    || opisanie == "Услуги"
+			    || opisanie == "Допълнителни разходи"
+			    || opisanie == "Едицинична цена") {
 				
 				(cell as CellRendererText).Weight = 700;
 				(cell as CellRendererText).CellBackground = "#D1D1D1";
@@ -236,15 +236,15 @@ namespace EstimatorCP01
 		}
 		void RenderSum (TreeViewColumn column, CellRenderer cell, TreeModel model, TreeIter iter)
 		{
-			string shift = (string)model.GetValue (iter, 1);
+			string opisanie = (string)model.GetValue (iter, 1);
 			string cel   = (string)model.GetValue (iter, 6);
 			
-			if (shift == "Труд"
-			    || shift == "Материали"
-			    || shift == "Механизация"
-			    || shift == "Услуги"
-			    || shift == "Допълнителни разходи"
-			    || shift == "Едицинична цена") {
+			if (opisanie == "Труд"
+			    || opisanie == "Материали"
+			    || opisanie == "Механизация"
+			    || opisanie == "Услуги"
+			    || opisanie == "Допълнителни разходи"
+			    || opisanie == "Едицинична цена") {
 				
 				(cell as CellRendererText).Weight = 700;
 				(cell as CellRendererText).CellBackground = "#D1D1D1";
@@ -257,14 +257,14 @@ namespace EstimatorCP01
 			(cell as CellRendererText).Text = cel;
 		}
 		void _render(TreeViewColumn column, CellRenderer cell, TreeModel model, TreeIter iter){
-			string shift = (string)model.GetValue (iter, 1);
+			string opisanie = (string)model.GetValue (iter, 1);
 								
-			if (shift == "Труд"
-			    || shift == "Материали"
-			    || shift == "Механизация"
-			    || shift == "Услуги"
-			    || shift == "Допълнителни разходи"
-			    || shift == "Едицинична цена") {
+			if (opisanie == "Труд"
+			    || opisanie == "Материали"
+			    || opisanie == "Механизация"
+			    || opisanie == "Услуги"
+			    || opisanie == "Допълнителни разходи"
+			    || opisanie == "Едицинична цена") {
 				
 				(cell as CellRendererText).Weight = 700;
 				(cell as CellRendererText).CellBackground = "#D1D1D1";
@@ -345,7 +345,7 @@ namespace EstimatorCP01
 			// arguments, and matches fixed rows by their exact description text. Renaming a fixed
 			// row in the model removes its edit protection and its bold style, so the labels in
 			// the model, the renderers and the handlers have to stay identical.
-			bool main = (string) store.GetValue(it, 1) != "Труд"
+			bool isLine = (string) store.GetValue(it, 1) != "Труд"
 			         && (string) store.GetValue(it, 1) != "Материали"
 			         && (string) store.GetValue(it, 1) != "Механизация"
 			         && (string) store.GetValue(it, 1) != "Услуги"
@@ -361,17 +361,17 @@ namespace EstimatorCP01
 			// Surcharge rows accept a new percentage in the rate column, formatted with no
 			// decimals, while ordinary lines keep four decimals. Header and unit-price rows take
 			// neither, and invalid numbers change nothing.
-			bool next = (string) store.GetValue(it, 1) == " - върху Труд"
+			bool isSurcharge = (string) store.GetValue(it, 1) == " - върху Труд"
 			            || (string) store.GetValue(it, 1) == " - върху Материали (ДСР)"
 			            || (string) store.GetValue(it, 1) == " - върху Механизация"
 			            || (string) store.GetValue(it, 1) == " - върху Услуги";
 
-			bool nem = main && _v.validateDouble(args.NewText);
-			if (nem) {
+			bool accepted = isLine && _v.validateDouble(args.NewText);
+			if (accepted) {
 				store.SetValue(it, 3, _v.formatString(_v.cleanString(args.NewText), 4));
 				}else {
-					nem = next && _v.validateDouble(args.NewText);
-					if(nem)
+					accepted = isSurcharge && _v.validateDouble(args.NewText);
+					if(accepted)
 					store.SetValue(it, 3, _v.formatString(_v.cleanString(args.NewText), 0));
 
 				}	
@@ -442,10 +442,9 @@ namespace EstimatorCP01
 			 double Sum = RN * Kol * Price  ;
 
 			TreeIter itt;
-			itt = new TreeIter();
 			tree.Selection.GetSelected(out itt);
 
-			bool main = (string) store.GetValue(itt, 1) != "Труд"
+			bool isLine = (string) store.GetValue(itt, 1) != "Труд"
 			            && (string) store.GetValue(itt, 1) != "Материали"
 			            && (string) store.GetValue(itt, 1) != "Механизация"
 			            && (string) store.GetValue(itt, 1) != "Услуги"
@@ -458,7 +457,7 @@ namespace EstimatorCP01
 			            && (string) store.GetValue(itt, 1) != " - преки разходи"
 			            && (string) store.GetValue(itt, 1) != " - допълнителни разходи";
 
-			if (main) store.SetValue(_it,6, _v.formatString(Sum.ToString(),2));
+			if (isLine) store.SetValue(_it,6, _v.formatString(Sum.ToString(),2));
 			
 		}
 
@@ -508,17 +507,13 @@ namespace EstimatorCP01
 			    // A line counts towards a group only by its type column (index 7), not by the
 			    // parent row it sits under. A line whose type is not exactly "trd", "mtr", "mhn"
 			    // or "usl" still gets its own total but adds to no group sum.
-			    bool itr = type == "trd";
 			    		// Norm hours are the sum of the rate column of labour lines only, without
 			    		// multiplying by quantity: two labour lines with rates 1.5 and 2 give 3.5
 			    		// whatever their quantities.
-			    		if(itr)	{Trd += Sum; Nvr += RN;}
-			    itr = type == "mtr";
-			    		if(itr){Mtr += Sum;}
-			    itr = type == "mhn";
-			    		if(itr){Mhn += Sum;}
-			    itr = type == "usl";
-			    		if(itr){Usl += Sum;}
+			    		if(type == "trd")	{Trd += Sum; Nvr += RN;}
+			    		if(type == "mtr"){Mtr += Sum;}
+			    		if(type == "mhn"){Mhn += Sum;}
+			    		if(type == "usl"){Usl += Sum;}
 			    		
 				}
 	
@@ -541,30 +536,30 @@ namespace EstimatorCP01
 			// model sets to 10, so a labour sum of 1200 gives 10 / 100 × 1200 = 120.
 			store.SetValue(iter,5, _v.formatString(Trd.ToString(),2));
 
-			double A = _v.GetDouble((string)store.GetValue(iter,3));
-			prTrd = A / 100 * Trd; 
+			double pctTrd = _v.GetDouble((string)store.GetValue(iter,3));
+			prTrd = pctTrd / 100 * Trd; 
 			
 			
 			store.SetValue(iter,6, _v.formatString(prTrd.ToString(), 2));
 			
 			store.IterNthChild(out iter, it,1);
 			store.SetValue(iter,5, _v.formatString(Mtr.ToString(),2));
-			double B = _v.GetDouble((string)store.GetValue(iter,3));
-			prMtr = B / 100 * Mtr; 
+			double pctMtr = _v.GetDouble((string)store.GetValue(iter,3));
+			prMtr = pctMtr / 100 * Mtr; 
 			
 			store.SetValue(iter,6, _v.formatString(prMtr.ToString(), 2));
 			
 			store.IterNthChild(out iter, it,2);
 			store.SetValue(iter,5, _v.formatString(Mhn.ToString(),2));
-			double C = _v.GetDouble((string)store.GetValue(iter,3));
-			prMhn = C / 100 * Mhn; 
+			double pctMhn = _v.GetDouble((string)store.GetValue(iter,3));
+			prMhn = pctMhn / 100 * Mhn; 
 			
 			store.SetValue(iter,6, _v.formatString(prMhn.ToString(), 2));
 			
 			store.IterNthChild(out iter, it,3);
 			store.SetValue(iter,5, _v.formatString(Usl.ToString(),2));
-			double D = _v.GetDouble((string)store.GetValue(iter,3));
-			prUsl = D / 100 * Usl; 
+			double pctUsl = _v.GetDouble((string)store.GetValue(iter,3));
+			prUsl = pctUsl / 100 * Usl; 
 			
 			store.SetValue(iter,6, _v.formatString(prUsl.ToString(), 2));
 			

@@ -158,14 +158,14 @@ this.defReport=new _defineReport(store,treeview1);
 			TreeIter it;
 		// Column 43 holds the row's packed record. A section row ("раздел") carries no resources
 		// but its children are still visited.
-		string type=(string)parentStore.GetValue(_it, 43);
+		string record=(string)parentStore.GetValue(_it, 43);
 		// Column 6 is the multiplier applied to every resource amount of this row.
 		string shkala=(string)parentStore.GetValue(_it, 6);
-		if(type!="раздел")
+		if(record!="раздел")
 		{
 			// Field 1 of the '@' record is the resource list. It holds a single resource, or
 			// several joined by '$'.
-			string allN=type.Split('@')[1];
+			string allN=record.Split('@')[1];
 			string[] allL=new string[0];
 				if(allN.Contains("$"))
 				{
@@ -182,19 +182,19 @@ this.defReport=new _defineReport(store,treeview1);
 				string sh="";
 				if(tp=="trd")
 				{
-					sh=type.Split('@')[2].Split('|')[0];
+					sh=record.Split('@')[2].Split('|')[0];
 				}
 				if(tp=="mtr")
 				{
-					sh=type.Split('@')[2].Split('|')[1];
+					sh=record.Split('@')[2].Split('|')[1];
 				}
 				if(tp=="mhn")
 				{
-					sh=type.Split('@')[2].Split('|')[2];
+					sh=record.Split('@')[2].Split('|')[2];
 				}
 				if(tp=="usl")
 				{
-					sh=type.Split('@')[2].Split('|')[3];
+					sh=record.Split('@')[2].Split('|')[3];
 				}
 				// Each resource is a '^'-separated list: 0 code, 1 name, 2 unit, 3 quantity, 5
 				// unit price, 6 amount, 7 type code. Fewer than 8 parts throws and ends this
@@ -265,7 +265,6 @@ this.defReport=new _defineReport(store,treeview1);
 	/// </summary>
 	public int find(string _shifar, string _name,string _mka,string _edc)
 	{
-		bool flag=false;
 		int res=-1;
 		try
 		{
@@ -282,7 +281,6 @@ this.defReport=new _defineReport(store,treeview1);
 				name=(string)store.GetValue (it,1);
 				mka=(string)store.GetValue (it,2);
 				edc=(string)store.GetValue (it,4);
-				flag=flag||(shifar==_shifar&&name==_name&&mka==_mka&&edc==_edc);
 				if(shifar==_shifar&&name==_name&&mka==_mka&&edc==_edc)res=i;
 
 			}
@@ -1267,8 +1265,7 @@ this.defReport=new _defineReport(store,treeview1);
 		this.buttonCancel.UseStock = true;
 		this.buttonCancel.UseUnderline = true;
 		this.buttonCancel.Label = "gtk-close";
-		// -7 is ResponseType.Close.
-		this.AddActionWidget (this.buttonCancel, -7);
+		this.AddActionWidget (this.buttonCancel, Gtk.ResponseType.Close);
 		Gtk.ButtonBox.ButtonBoxChild w118 = ((Gtk.ButtonBox.ButtonBoxChild)(w117 [this.buttonCancel]));
 		w118.Expand = false;
 		w118.Fill = false;
@@ -1351,7 +1348,6 @@ this.defReport=new _defineReport(store,treeview1);
 		private void RenderPrice(TreeViewColumn column, CellRenderer cell,     
 		                         TreeModel model, TreeIter iter)     
 		{     
-			string type = (string) model.GetValue(iter,1);
 			// With both check modes off the cell goes back to its own colours.
 			(cell as Gtk.CellRendererText).Foreground = null;
 			(cell as Gtk.CellRendererText).CellBackground = null;
@@ -1394,7 +1390,6 @@ this.defReport=new _defineReport(store,treeview1);
 		private void RenderShifar(TreeViewColumn column, CellRenderer cell,     
 		                          TreeModel model, TreeIter iter)     
 		{     
-			string type = (string) model.GetValue(iter,1);
 			// With both check modes off the cell goes back to its own colours.
 			(cell as Gtk.CellRendererText).Foreground = null;
 			(cell as Gtk.CellRendererText).CellBackground = null;
@@ -1435,7 +1430,6 @@ this.defReport=new _defineReport(store,treeview1);
 		private void RenderName(TreeViewColumn column, CellRenderer cell,     
 		                        TreeModel model, TreeIter iter)     
 		{     
-			string type = (string) model.GetValue(iter,1);
 			// With both check modes off the cell goes back to its own colours.
 			(cell as Gtk.CellRendererText).Foreground = null;
 			(cell as Gtk.CellRendererText).CellBackground = null;
