@@ -32,8 +32,7 @@ namespace exportToXLS
 			MainExport _export = new MainExport( tables, author, title, defPath );
 			try
 			{
-				// -5 is the dialog's OK response; any other result closes the dialog without
-				// writing a file.
+				// Any result other than OK closes the dialog without writing a file.
 				if(_export.Run() == (int)ResponseType.Ok)
 				{
 					author = _export.author;
